@@ -1,0 +1,69 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Boss 管理类
+/// </summary>
+public class BossManager
+{
+    private MonsterBoss mBoss = null;
+
+    private List<ResObject> mResObjList = new List<ResObject>();
+    // Use this for initialization
+    public void Init()
+    {
+    }
+
+    /// <summary>
+    /// 清理
+    /// </summary>
+    public void Release()
+    {
+        // Only a boss that was created successfully is handed back to the spawn pool; mBoss keeps
+        // its reference after that.
+        if (null != mBoss)
+        {
+            SpawnManager.Instance.DespawnItem(mBoss.transform);
+        }
+        for (int i = 0; i < mResObjList.Count; i++)
+        {
+            mResObjList[i].Destroy();
+        }
+        mResObjList.Clear();
+    }
+
+    /// <summary>
+    /// 创建Boss
+    /// </summary>
+    /// <param name="bossId"></param>
+    public void CreateBoss(int bossId)
+    {
+        // The dictionary indexer throws for an unknown id before the null check is reached, so the
+        // check only catches entries stored as null.
+        BossData bossData = ConfigDataT<BossData>.dataMap[bossId];
+        if (bossData == null)
+        {
+            Logger.Error("No Boss Data id=" + bossId);
+            return;
+        }
+        Transform transBoss = SpawnManager.Instance.SpawnItemByPath(bossData.path, 1);
+        if (null != transBoss)
+        {
+            //将boss挂在Root下
+            transBoss.parent = null;
+            MonsterBoss _mBoss = transBoss.GetComponent<MonsterBoss>();
+            if (null != _mBoss)
+            {
+                _mBoss.SetBossData(bossData);
+                _mBoss.Init();
+
+                // Stored only once SetBossData and Init have run, so Release never despawns a boss
+                // that was left half set up.
+                mBoss = _mBoss;
+            }
+        }
+    }
+
+
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// All pickup behaviour comes from PropsBase.
+/// </summary>
+public class BronzeStar : PropsBase
+{
+}

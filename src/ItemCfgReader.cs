@@ -1,0 +1,157 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 物品表数据
+/// </summary>
+public class ItemCfgUnit
+{
+    protected int id;//编号id
+    protected string type;//物品type
+    protected string name;//物品name
+    protected string resPath;//资源Path
+
+    public int pId
+    {
+        get { return id; }
+        set { id = value; }
+    }
+    public string pType
+    {
+        get { return type; }
+        set { type = value; }
+    }
+    public string pName
+    {
+        get { return name; }
+        set { name = value; }
+    }
+    public string pResPath
+    {
+        get { return resPath; }
+        set { resPath = value; }
+    }
+}
+
+/// <summary>
+/// Reads ItemConfig.csv into a list of units and looks rows up by id; the list exists only between
+/// a load and a clear.
+/// </summary>
+public class ItemCfgReader : CfgCollector
+{
+    private ItemCfg cfg;
+    private List<ItemCfgUnit> mCfgList;  //所有读取的数据表
+
+    public ItemCfgReader()
+    {
+
+    }
+    protected override void InternalLoadCfg()
+    {
+        base.InternalLoadCfg();
+
+        // The table must be built before the loop, since the row count and every field come from
+        // it.
+        cfg = new ItemCfg();
+
+        mCfgList = new List<ItemCfgUnit>();
+        // One unit per data row, kept in file order, so a duplicate id adds a second unit.
+        for (int i = 0; i < cfg.GetDataRow(); ++i)
+        {
+            ItemCfgUnit unit = new ItemCfgUnit();
+
+            // Rows are read 1-based, so loop index 0 reads row 1 and the last index reads row
+            // GetDataRow().
+            int line = i + 1;
+            // The id stored is the row number itself, not a column value, so ids run 1..row count
+            // in file order.
+            unit.pId = cfg.GetId(line);
+            unit.pType = cfg.GetType(line);
+            unit.pName = cfg.GetName(line);
+            unit.pResPath = cfg.GetPath(line);
+
+            mCfgList.Add(unit);
+        }
+    }
+
+    /// <summary>
+    /// Drops the table and empties the list; lookups after this return null until the next load.
+    /// </summary>
+    protected override void InternalClearCfg()
+    {
+        base.InternalClearCfg();
+
+        cfg = null;
+        mCfgList.Clear();
+    }
+
+    /// <summary>
+    /// 根据编号获取数据
+    /// </summary>
+    /// <param name="id">Id编号</param>
+    /// <returns>找到的数据，未找到返回null</returns>
+    public ItemCfgUnit GetData(int id)
+    {
+        // Linear scan that returns the first match, so with duplicate ids later rows are never
+        // returned.
+        for (int i = 0; i < mCfgList.Count; ++i)
+        {
+            if (mCfgList[i].pId == id)
+            {
+                return mCfgList[i];
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// 解析ItemConfig.csv的装饰器
+    /// </summary>
+    protected class ItemCfg : IData
+    {
+        private class Cfg
+        {
+            public const string ID = "Id";
+            public const string TYPE = "type";//物品type
+            public const string NAME = "name";//物品name
+            public const string PATH = "path";//资源Path
+        }
+
+        private const string PATH = "Data/Config/Level/ObjectConfig/ItemConfig.csv";
+
+        public ItemCfg()
+        {
+            InitData(PATH);
+        }
+
+        /// <summary>
+        /// Returns the row number passed in unchanged; the ID column name is declared but never
+        /// read here.
+        /// </summary>
+        public int GetId(int id)
+        {
+            return id;
+        }
+
+        public string GetType(int id)
+        {
+            string value = GetProperty(Cfg.TYPE, id);
+
+            return value;
+        }
+
+        public string GetName(int id)
+        {
+            string value = GetProperty(Cfg.NAME, id);
+
+            return value;
+        }
+
+        public string GetPath(int id)
+        {
+            string value = GetProperty(Cfg.PATH, id);
+
+            return value;
+        }
+    }
+}

@@ -1,0 +1,99 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+using System.Collections;
+
+//=====================================
+//木桩障碍物的逻辑脚本
+//=====================================
+public class ML_RollWoodObs : ML_TrapStabObsLogic
+{
+    protected Animation mAnimation;
+    protected RollWoodObs mRollWood;
+    protected Transform mColliderObj;
+
+    protected override void OnLogicInit()
+    {
+        base.OnLogicInit();
+        mAnimation = mAttachObstacle.transform.GetComponentInChildren<Animation>();
+        mRollWood = mAttachObstacle.transform.GetComponentInChildren<RollWoodObs>();
+        mColliderObj = mAttachObstacle.transform.Find("Collider");
+    }
+
+    protected override void StartAnim(ParamTable data)
+    {
+        base.StartAnim(data);
+        if (null != mAnimation)
+        {
+            mAnimation.Play();
+        }
+        if (null != mRollWood)
+        {
+            mRollWood.TriggerDown();
+        }
+    }
+
+    protected override void NotifyTriggerEnter(GameObject thisGameObject, Collider collider)
+    {
+        base.NotifyTriggerEnter(thisGameObject, collider);
+        Role role = collider.gameObject.GetComponentInParent<Role>();
+        if (null != role)
+        {
+            switch (mStabState)
+            {
+                // The first touch hides the trigger collider, arms the log and starts tracking the
+                // runner.
+                case EStabState.None:
+                    if (null != mColliderObj)
+                    {
+                        mColliderObj.gameObject.SetActive(false);
+                    }
+                    mStabState = EStabState.Attack;
+                    Action();
+                    break;
+                case EStabState.Attack:
+                    // A second touch while attacking ends the attack, and unlike the stone it
+                    // plays no hit effect.
+                    mStabState = EStabState.End;
+                    break;
+                default:
+                    break;
+            }
+        }
+    }
+
+    protected override void OnDead()
+    {
+        base.OnDead();
+        if (null != mAttachObstacle)
+        {
+            mAttachObstacle.StartCoroutine(this.Recycle());
+        }
+    }
+
+    //非阻塞销毁
+    protected override IEnumerator Recycle()
+    {
+        // Waits one frame so the recycle happens outside the death call.
+        yield return 0;
+        //检查对象存储的有效性
+        if (null != mAttachObstacle)
+        {
+            mAttachObstacle.Recycle(true);
+        }
+    }
+
+    protected override void OnRecycleObject()
+    {
+        base.OnRecycleObject();
+        //碰撞体
+        if (null != mColliderObj)
+        {
+            // The trigger collider is turned back on so a reused log can be armed again.
+            mColliderObj.gameObject.SetActive(true);
+        }
+
+        // Returning to None lets the next touch start the log again.
+        mStabState = EStabState.None;
+    }
+}

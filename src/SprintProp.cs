@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to PropsBase.
+/// </summary>
+public class SprintProp : PropsBase
+{
+}

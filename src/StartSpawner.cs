@@ -1,0 +1,10 @@
+using UnityEngine;
+using GameCmd;
+
+
+/// <summary>
+/// Adds no members, so all behaviour comes from SpawnerBase unchanged.
+/// </summary>
+public class StartSpawner : SpawnerBase
+{
+}

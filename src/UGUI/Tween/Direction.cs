@@ -1,0 +1,13 @@
+namespace UGUI.Tween
+{
+	/// <summary>
+	/// Reverse and Forward are -1 and 1; Toggle is 0, hence the default.
+	/// </summary>
+	public enum Direction
+	{
+		Reverse = -1,
+		Toggle = 0,
+		Forward = 1,
+		Stop = 2,
+	}
+}

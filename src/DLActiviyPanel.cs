@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UGUI;
 using DG.Tweening;
-using JsonFx.Json;
 
 public class DLActiviyPanel : UIBoxBase
 {

@@ -1,4 +1,3 @@
-using SDJ;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameCmd;
 
 /// <summary>
 /// Waits until the running role is within the trigger distance on z, then slides along negative z

@@ -1,4 +1,3 @@
-using LegendaryTool;
 using UnityEngine;
 
 public class EnvironmentManager : SystemBase

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using JsonFx.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,12 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-//请求的状态
-public enum EHttpResultType
-{
-    Success,                //与服务器连接成功
-    Fail,                   //与服务器连接失败
-}
 
 
 public class HttpRequest

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using LitJson;
-using JsonFx.Json;
 
 /// <summary>
 /// 加载界面数据表

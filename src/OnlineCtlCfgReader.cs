@@ -1,6 +1,5 @@
 using UnityEngine;
 using LitJson;
-using JsonFx.Json;
 /// <summary>
 /// online模式下的ctl
 /// </summary>

@@ -1,10 +1,6 @@
 using System;
 using UnityEngine;
 
-public interface IGesture
-{
-    void onDoGesture( EGestureType eType ) ;
-};
 
 /// <summary>
 /// Turns one press and drag, from the mouse or from the first Android touch, into a single gesture

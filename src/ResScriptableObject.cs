@@ -15,6 +15,11 @@ public class ResScriptableObject : ResObject
     }
     #endregion Accessor Methods
 
+    public T GetScriptableObject<T>() where T : ScriptableObject
+    {
+        return mScriptableObject as T ;
+    }
+
     public static ResScriptableObject Create( string path )
     {
         ResScriptableObject mat = new ResScriptableObject() ;

@@ -26,7 +26,7 @@ public class TimeTool
 
     private List<System.Timers.Timer> timers = new List<System.Timers.Timer>();
 
-    public Timer CreatBackCount(double totalSeconds, System.Timers.ElapsedEventHandler backCallFun)
+    public System.Timers.Timer CreatBackCount(double totalSeconds, System.Timers.ElapsedEventHandler backCallFun)
     {
         // Seconds become milliseconds, so 2.5 gives 2500. With the default AutoReset the callback
         // repeats every interval on a thread-pool thread.

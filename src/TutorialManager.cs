@@ -1,15 +1,5 @@
 using UnityEngine;
 
-public enum ETutorialStep
-{
-	None,
-	StartGame,
-	SelectLevel,
-	StartLevel,
-	StartJump,
-	StartAttack,
-	FinishAll
-}
 
 /// <summary>
 /// Runs one tutorial step at a time. Once mFinish is set, starting or finishing steps has no

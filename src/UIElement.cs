@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using UnityEngine.UI;
-using JsonFx.Json;
 
 using UGUI;
 

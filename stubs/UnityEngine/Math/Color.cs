@@ -1,0 +1,75 @@
+// Stand-in of the Unity engine (not the real engine): Color (floats 0..1) and Color32 (bytes 0..255).
+using System;
+using System.Globalization;
+
+namespace UnityEngine
+{
+    [Serializable]
+    public struct Color : IEquatable<Color>
+    {
+        public float r, g, b, a;
+
+        public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+        public Color(float r, float g, float b) : this(r, g, b, 1f) { }
+
+        public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
+        public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
+        public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
+        public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
+        public static Color blue { get { return new Color(0f, 0f, 1f, 1f); } }
+        public static Color yellow { get { return new Color(1f, 0.92156863f, 0.015686275f, 1f); } }
+        public static Color cyan { get { return new Color(0f, 1f, 1f, 1f); } }
+        public static Color magenta { get { return new Color(1f, 0f, 1f, 1f); } }
+        public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
+        public static Color grey { get { return gray; } }
+        public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
+
+        public static Color Lerp(Color a, Color b, float t) { return LerpUnclamped(a, b, Mathf.Clamp01(t)); }
+        public static Color LerpUnclamped(Color a, Color b, float t)
+        {
+            return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
+        }
+
+        public static Color operator +(Color a, Color b) { return new Color(a.r + b.r, a.g + b.g, a.b + b.b, a.a + b.a); }
+        public static Color operator -(Color a, Color b) { return new Color(a.r - b.r, a.g - b.g, a.b - b.b, a.a - b.a); }
+        public static Color operator *(Color a, Color b) { return new Color(a.r * b.r, a.g * b.g, a.b * b.b, a.a * b.a); }
+        public static Color operator *(Color a, float f) { return new Color(a.r * f, a.g * f, a.b * f, a.a * f); }
+        public static Color operator *(float f, Color a) { return a * f; }
+        public static Color operator /(Color a, float f) { return new Color(a.r / f, a.g / f, a.b / f, a.a / f); }
+        public static bool operator ==(Color x, Color y)
+        {
+            float dr = x.r - y.r, dg = x.g - y.g, db = x.b - y.b, da = x.a - y.a;
+            return dr * dr + dg * dg + db * db + da * da < 9.99999944E-11f;
+        }
+        public static bool operator !=(Color x, Color y) { return !(x == y); }
+
+        public bool Equals(Color other) { return r.Equals(other.r) && g.Equals(other.g) && b.Equals(other.b) && a.Equals(other.a); }
+        public override bool Equals(object other) { return other is Color c && Equals(c); }
+        public override int GetHashCode() { return HashCode.Combine(r, g, b, a); }
+        public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
+    }
+
+    [Serializable]
+    public struct Color32 : IEquatable<Color32>
+    {
+        public byte r, g, b, a;
+
+        public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+
+        static byte ToByte(float v) { return (byte)Math.Round(Mathf.Clamp01(v) * 255f); }
+
+        public static implicit operator Color32(Color c) { return new Color32(ToByte(c.r), ToByte(c.g), ToByte(c.b), ToByte(c.a)); }
+        public static implicit operator Color(Color32 c) { return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f); }
+
+        public static Color32 Lerp(Color32 a, Color32 b, float t) { return LerpUnclamped(a, b, Mathf.Clamp01(t)); }
+        public static Color32 LerpUnclamped(Color32 a, Color32 b, float t)
+        {
+            return new Color32((byte)(a.r + (b.r - a.r) * t), (byte)(a.g + (b.g - a.g) * t), (byte)(a.b + (b.b - a.b) * t), (byte)(a.a + (b.a - a.a) * t));
+        }
+
+        public bool Equals(Color32 other) { return r == other.r && g == other.g && b == other.b && a == other.a; }
+        public override bool Equals(object other) { return other is Color32 c && Equals(c); }
+        public override int GetHashCode() { return HashCode.Combine(r, g, b, a); }
+        public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0}, {1}, {2}, {3})", r, g, b, a); }
+    }
+}

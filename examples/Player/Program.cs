@@ -9,6 +9,7 @@ public static class Program
     public static int Main(string[] args)
     {
         float seconds = args.Length > 0 ? float.Parse(args[0], CultureInfo.InvariantCulture) : 3f;
+        new GameObject("GameInterface").AddComponent<GameInterface>();
         Player.Run(seconds);
         Console.WriteLine("Ran " + Time.frameCount + " frames, " + Player.ErrorCount + " errors logged.");
         return Player.ErrorCount == 0 ? 0 : 1;

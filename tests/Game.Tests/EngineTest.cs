@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -12,11 +14,45 @@ public abstract class EngineTest : IDisposable
     protected EngineTest()
     {
         Player.Reset();
+        ResetGame();
     }
 
     public virtual void Dispose()
     {
         Player.Reset();
+        ResetGame();
+    }
+
+    /// <summary>
+    /// Forgets the game's singletons and its saved files, so each test starts as a fresh install.
+    /// </summary>
+    private static void ResetGame()
+    {
+        const BindingFlags Static = BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        foreach (Type type in typeof(GameInterface).Assembly.GetTypes())
+        {
+            Type owner = type.BaseType != null && type.BaseType.IsGenericType && !type.IsGenericType
+                && type.BaseType.GetGenericTypeDefinition() == typeof(SingletonNoMono<>) ? type.BaseType : type;
+            if (owner.ContainsGenericParameters)
+                continue;
+            foreach (string name in new[] { "mInstance", "m_instance" })
+            {
+                FieldInfo field = owner.GetField(name, Static);
+                if (field != null && !field.IsLiteral)
+                    field.SetValue(null, null);
+            }
+        }
+        File.Delete(PlayerData.SavePath);
+        File.Delete(SystemConfig.ConfigPath);
+    }
+
+    /// <summary>
+    /// Starts the game as the engine does: the object carrying GameInterface, then its first frames.
+    /// </summary>
+    protected static void Boot()
+    {
+        new GameObject("GameInterface").AddComponent<GameInterface>();
+        Frames(2);
     }
 
     protected static void Frames(int count, float dt = 1f / 30)

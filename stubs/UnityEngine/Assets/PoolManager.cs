@@ -98,7 +98,7 @@ namespace PathologicalGames
     {
         public Transform prefab;
         public int preloadAmount = 1;
-        public bool preloadTime = false;
+        public bool preloadTime = false; // preloading is done at once in CreatePrefabPool; the timing fields are only kept
         public int preloadFrames = 2;
         public float preloadDelay = 0f;
         public bool limitInstances = false;

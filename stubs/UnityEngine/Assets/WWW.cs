@@ -46,10 +46,8 @@ namespace UnityEngine
                 try
                 {
                     Uri uri = new Uri(url);
-                    string host;
-                    HttpRequestMessage req = new HttpRequestMessage(content == null ? HttpMethod.Get : HttpMethod.Post, MapHost(uri, out host));
+                    HttpRequestMessage req = new HttpRequestMessage(content == null ? HttpMethod.Get : HttpMethod.Post, MapHost(uri));
                     req.Content = content;
-                    if (host != null) req.Headers.Host = host;
                     if (headers != null)
                         foreach (KeyValuePair<string, string> h in headers)
                             if (content != null && h.Key.StartsWith("Content-", StringComparison.OrdinalIgnoreCase))
@@ -69,18 +67,19 @@ namespace UnityEngine
             });
         }
 
-        // UNITY_HOSTS=name=127.0.0.1,other=10.0.0.2 : mapped hosts are sent to that address, keeping the original Host header.
-        static Uri MapHost(Uri uri, out string host)
+        // UNITY_HOSTS=name=127.0.0.1,other=127.0.0.1:9500 : a mapped host is sent to that address (and port, if given).
+        static Uri MapHost(Uri uri)
         {
-            host = null;
             string map = Environment.GetEnvironmentVariable("UNITY_HOSTS");
             if (string.IsNullOrEmpty(map)) return uri;
             foreach (string pair in map.Split(',', ';'))
             {
                 int eq = pair.IndexOf('=');
                 if (eq <= 0 || !string.Equals(pair.Substring(0, eq).Trim(), uri.Host, StringComparison.OrdinalIgnoreCase)) continue;
-                host = uri.Authority;
-                return new UriBuilder(uri) { Host = pair.Substring(eq + 1).Trim() }.Uri;
+                string[] address = pair.Substring(eq + 1).Trim().Split(':');
+                var mapped = new UriBuilder(uri) { Host = address[0] };
+                if (address.Length > 1) mapped.Port = int.Parse(address[1]);
+                return mapped.Uri;
             }
             return uri;
         }

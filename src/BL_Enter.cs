@@ -34,7 +34,7 @@ public class BL_Enter : BossLogic
         var pos = mBoss.pMovePos;
         base.OnUpdatePosition(originalPos, deltaTime);
         mTimePass += deltaTime;
-        if(mCurrentIndex < mData.enterActionList.Count - 1)
+        if(mTimePass < mData.enterActionList[mData.enterActionList.Count - 1].timeKey)
         {
             // The scan starts at the last matched segment so earlier keyframes are never
             // revisited; this assumes timeKey values rise along the list.
@@ -58,8 +58,8 @@ public class BL_Enter : BossLogic
         }
         else
         {
-            // With one keyframe, or once the last segment is reached, the boss holds the final
-            // keyframe position.
+            // Once the last keyframe's time is reached, the boss holds the final keyframe
+            // position.
             pos = mData.enterActionList[mData.enterActionList.Count - 1].localPos;
         }
         mBoss.pMovePos = pos;

@@ -38,10 +38,8 @@ public class BossManager
     /// <param name="bossId"></param>
     public void CreateBoss(int bossId)
     {
-        // The dictionary indexer throws for an unknown id before the null check is reached, so the
-        // check only catches entries stored as null.
-        BossData bossData = ConfigDataT<BossData>.dataMap[bossId];
-        if (bossData == null)
+        BossData bossData;
+        if (!ConfigDataT<BossData>.dataMap.TryGetValue(bossId, out bossData) || bossData == null)
         {
             Logger.Error("No Boss Data id=" + bossId);
             return;

@@ -26,8 +26,9 @@ public class BackgroundObjectUnit
     /// </summary>
     public void RecalculateBounds()
     {
-        // Bounds only ever grow: Encapsulate adds each child's local mesh bounds, scaled by its
-        // localScale and shifted by its localPosition, onto the previous result.
+        // Starts again from an empty box: Encapsulate adds each child's local mesh bounds, scaled
+        // by its localScale and shifted by its localPosition.
+        mBackgroundBounds = new Bounds();
         MeshFilter[] meshFilters = mBackgroundTrans.GetComponentsInChildren<MeshFilter>();
         if (meshFilters != null)
         {

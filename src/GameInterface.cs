@@ -14,14 +14,29 @@ public class GameInterface : MonoSingleton<GameInterface>
         SystemConfig.LoadConfig();
         CfgCollectorManager.Instance.LoadCfg();
         GameCommand.GetDLGameGlobalData();
+        OnlineCtlCfgReader.Instance.LoadCfg();
+        OnlineCtlCfg_List online = OnlineCtlCfgReader.Instance.mList;
+        ActivityOnlineCtl.Instance.Phone_IMEI = online.IMEI;
+        ActivityOnlineCtl.Instance.Phone_IMSI = online.IMSI;
+        ActivityOnlineCtl.Instance.Phone_MAC = online.MAC;
+        ActivityOnlineCtl.Instance.Phone_versionCode = online.versionCode;
+        ActivityOnlineCtl.Instance.Phone_channelid = online.channelid;
 
+        mSystems.Add(SpawnManager.Instance);
+        mSystems.Add(UIManager.Instance);
         mSystems.Add(GameStateManager.Instance);
         mSystems.Add(LogicManager.Instance);
+        mSystems.Add(PlayerControlManager.Instance);
+        mSystems.Add(InputFeedback.Instance);
         mSystems.Add(ScreenEffectManager.Instance);
+        mSystems.Add(MiscUIAnimationManager.Instance);
+        mSystems.Add(RenderTextureManager.Instance);
         mSystems.Add(EnvironmentManager.Instance);
         mSystems.Add(QualityHelper.Instance);
         mSystems.Add(DLGuideManager.Instance);
         mSystems.Add(TutorialManager.Instance);
+        mSystems.Add(EggsCountdownTime.Instance);
+        mSystems.Add(HttpRequestManager.Instance);
         for (int i = 0; i < mSystems.Count; ++i)
         {
             mSystems[i].Init();

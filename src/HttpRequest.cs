@@ -134,7 +134,7 @@ public class HttpRequest
 				} 
 				else 
 				{
-					mIsDone = false;
+					mIsDone = true;
 					mIsError = true;
 					NotifyOnHttpRequestDone(EHttpResultType.Fail);
 				}

@@ -10,10 +10,11 @@ public class ML_Move : ObstacleLogic
     protected MeshRenderer mRenderer;
     protected ResMaterial NormalMaterial;
     protected ResMaterial InjuryMaterial;
-    protected float mSpeed;
+    protected float mSpeed = -2f;   // toward -x, where the runner comes from
 
     protected override void OnLogicInit()
     {
+        base.OnLogicInit();
         if (null == mRenderer)
         {
             // The renderer is cached only once, so a pooled object keeps the first MeshRenderer

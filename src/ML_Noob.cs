@@ -17,6 +17,7 @@ public class ML_Noob : ObstacleLogic
     /// </summary>
     protected override void OnLogicInit()
     {
+        base.OnLogicInit();
         if (null == mRenderer)
         {
             mRenderer = mAttachObstacle.gameObject.GetComponentInChildren<MeshRenderer>();

@@ -11,6 +11,7 @@ public class ML_TrapStabObsLogic : ObstacleLogic
     /// instead of every frame.
     /// </summary>
     protected const float UPDATE_INTERVAL = 0.1f;
+    protected const float DELAY_TIME = 1f;
     protected TrapStabObsBase mTrapStabObsBase = null;
     protected float mDelayTimePass = 0f;
     protected bool mAction = false;
@@ -55,7 +56,8 @@ public class ML_TrapStabObsLogic : ObstacleLogic
             return;
         }
         mAction = true;
-        // mDelayTimer must be assigned before Action runs, since Init leaves it null.
+        // Follows the runner for DELAY_TIME, then fires.
+        mDelayTimer = Timer.CreateTimer(DELAY_TIME, StartAnim);
         mDelayTimer.SetIntervalCallback(UPDATE_INTERVAL, UpdatePos);
         // The offset is stored as trap minus runner, so later x = runner x + offset; a trap 5
         // units ahead stays 5 units ahead.

@@ -11,7 +11,7 @@ public class ML_TriggerMove : ObstacleLogic
     protected ResMaterial NormalMaterial;
     protected ResMaterial WalkMaterial;
     protected ResMaterial InjuryMaterial;
-    protected float mSpeed;
+    protected float mSpeed = -2f;   // toward -x, where the runner comes from
     protected RaycastHit mHit;
     protected float mDistance = 15;
     protected bool mIsStand = true;

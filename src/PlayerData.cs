@@ -8,10 +8,8 @@ using UnityEngine;
 /// </summary>
 public class PlayerData
 {
-    public static string SavePath
-    {
-        get { return Application.persistentDataPath + "/PlayerData.xml"; }
-    }
+    // A field, not a property: SaveXMLList writes every public property, and the record's first one must be its id.
+    public static readonly string SavePath = Application.persistentDataPath + "/PlayerData.xml";
 
     // 活动开关 (EnumDataDef.OnlineActivity), told by the activity server each session
     private Dictionary<int, bool> mActivityIndex = new Dictionary<int, bool>();

@@ -32,7 +32,7 @@ public class PrefabsCollection : MonoBehaviour
             {
                 // A null slot in the list throws here, so the catch logs and moves on to the next
                 // entry instead of aborting the lookup.
-                Logger.Error("error in  " + itemPrefabs[i].name);
+                Logger.Error("error in  " + i);
             }
         }
         return null;

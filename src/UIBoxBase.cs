@@ -199,7 +199,7 @@ public class UIBoxBase : UIBase
 
     /// <summary>
     /// With ThousandFlag, values of 10^3 or more become thousands plus "k", capped at
-    /// 10^(Digit+3)-1. For Digit 2, 12345 gives "12k" and 250000 gives "99999k". Without it, the
+    /// 10^Digit-1 thousands. For Digit 2, 12345 gives "12k" and 250000 gives "99k". Without it, the
     /// value is capped at 10^Digit-1, and a Digit of 0 means no cap.
     /// </summary>
     public string LocalNum(int num, int Digit, bool ThousandFlag)
@@ -210,7 +210,7 @@ public class UIBoxBase : UIBase
             if (num >= Mathf.Pow(10, Digit + kDigit))
             {
                 // Mathf.Pow returns a float, so large caps print in float formatting, not integer.
-                completeNum = (Mathf.Pow(10, Digit + kDigit) - 1).ToString() + "k";
+                completeNum = (Mathf.Pow(10, Digit) - 1).ToString() + "k";
             }
             else if (num >= Mathf.Pow(10, kDigit))
             {

@@ -387,6 +387,17 @@ namespace EnumDataDef
 		SummerActivity,
 	}
 
+	/// <summary>
+	/// 领奖的活动 (DLContactPanel): 1 转盘, 2 砸蛋商店 (暑期活动), 3 兑换码.
+	/// </summary>
+	public enum Activit
+	{
+		GoldenEgg,
+		RoundZhuanPan,
+		SummerActivity,
+		ExChange,
+	}
+
 	public enum ScoreType
 	{
 		SprintTime,

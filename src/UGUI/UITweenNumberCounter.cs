@@ -97,9 +97,7 @@ namespace UGUI
             {
                 double delta = (double)to - (double)from;
                 delta *= progress;
-                // Half is added away from zero before Convert.ToUInt32 rounds again. For 10 to 20
-                // at 0.33, delta goes from 3.3 to 3.8, and 13.8 shows as 14.
-                delta += (delta > 0) ? (0.5) : -(0.5); //Вычисляет примерное значение.
+                // Convert.ToUInt32 rounds to the nearest value: 10 to 20 at 0.33 shows 13.
                 double result = from + delta;
                 // A curve that dips below 0 can push the result under zero, and the label then
                 // shows 0.

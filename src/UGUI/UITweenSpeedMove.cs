@@ -63,11 +63,11 @@ namespace UGUI
         /// </summary>
         static public UITweenSpeedMove Begin(GameObject go, Vector3 pos,float speedVal)
         {
-            float duration = 0;
             // The component must exist before its current position can be read, so it starts with
-            // duration 0 and gets the real duration afterwards.
-            UITweenSpeedMove comp = UITweenerBase.Begin<UITweenSpeedMove>(go, duration);
-            duration = Vector3.Distance(pos, comp.value) / speedVal;
+            // a placeholder duration of 1 (0 would snap it to its old end and disable it) and gets
+            // the real duration afterwards.
+            UITweenSpeedMove comp = UITweenerBase.Begin<UITweenSpeedMove>(go, 1f);
+            float duration = Vector3.Distance(pos, comp.value) / speedVal;
             comp.duration = duration;
             comp.from = comp.value;
             comp.to = pos;

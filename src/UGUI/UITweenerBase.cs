@@ -341,7 +341,7 @@ namespace UGUI
             // Example: val 0.5 gives 7.5625 times 0.045 squared plus 0.75, about 0.766.
             if (val < 0.363636f)
             {
-                val = 7.5685f * val * val;
+                val = 7.5625f * val * val;
                 return val;
             }
             else if (val < 0.727272f)

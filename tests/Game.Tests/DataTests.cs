@@ -187,11 +187,19 @@ public class DataTests : EngineTest
         Frames(1);
         Assert.True(instance == null);
         Assert.Null(ObjectLoader.LoadGameObject("Prefabs/None"));
-        Assert.Null(ObjectLoader.LoadGameObject("Prefabs/ScreenEffect/SE_Win", false).pGameObject);
+        ResGameObject template = ObjectLoader.LoadGameObject("Prefabs/ScreenEffect/SE_Win", false);
+        Assert.Null(template.pGameObject);
+        template.Destroy();
 
-        Assert.Equal(4, ObjectLoader.LoadTexture2D("Image/Blank").pTexture.width);
-        Assert.NotNull(ObjectLoader.LoadSprite("Image/Blank").pSprite);
-        Assert.Contains("tipsList", ObjectLoader.LoadTextAsset("Data/Json/LoadingTips/LoadingTips").pText.text);
+        ResTexture2D texture = ObjectLoader.LoadTexture2D("Image/Blank");
+        Assert.Equal(4, texture.pTexture.width);
+        texture.Destroy();
+        ResSprite sprite = ObjectLoader.LoadSprite("Image/Blank");
+        Assert.NotNull(sprite.pSprite);
+        sprite.Destroy();
+        ResTextAsset text = ObjectLoader.LoadTextAsset("Data/Json/LoadingTips/LoadingTips");
+        Assert.Contains("tipsList", text.pText.text);
+        text.Destroy();
         Assert.NotNull(ObjectLoader.GetSpriteBySpriteHolder("Image/CommonIcon/btnBgBlue"));
         Assert.Null(ObjectLoader.GetSpriteBySpriteHolder("Image/Blank"));
 

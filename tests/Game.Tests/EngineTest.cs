@@ -13,6 +13,9 @@ public abstract class EngineTest : IDisposable
 {
     protected EngineTest()
     {
+        // Wrappers that an earlier test left behind report themselves from their finalizers now, not in this test.
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
         Player.Reset();
         ResetGame();
     }

@@ -80,8 +80,18 @@ internal static class Loop
             if (!mb.m_destroyed && mb.m_go != null && mb.m_go.Live) Call(mb, msg, arg, arg != null);
     }
 
+    // The thread that runs the frames; as in Unity, scene calls from another thread (a finalizer, say) are refused.
+    internal static int s_mainThread = Environment.CurrentManagedThreadId;
+    internal static bool OnMainThread(string call)
+    {
+        if (Environment.CurrentManagedThreadId == s_mainThread) return true;
+        Debug.LogError(call + " can only be called from the main thread.");
+        return false;
+    }
+
     internal static void Frame(float dt)
     {
+        s_mainThread = Environment.CurrentManagedThreadId;
         Time.Begin(dt);
         Input.BeginFrame();
         Starts();
@@ -182,6 +192,7 @@ public static class Player
     }
     public static void Reset()
     {
+        Loop.s_mainThread = Environment.CurrentManagedThreadId;
         Loop.ResetAll();
         Resources.Clear();
         Time.Reset();

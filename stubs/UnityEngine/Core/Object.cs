@@ -64,10 +64,10 @@ public class Object
     public static void Destroy(Object obj) { Destroy(obj, 0f); }
     public static void Destroy(Object obj, float t)
     {
-        if (!Alive(obj)) return;
+        if (!Loop.OnMainThread("Destroy") || !Alive(obj)) return;
         Loop.Pending.Add(new KeyValuePair<Object, double>(obj, Time.s_time + Math.Max(0f, t)));
     }
-    public static void DestroyImmediate(Object obj) { Loop.DestroyNow(obj); }
+    public static void DestroyImmediate(Object obj) { if (Loop.OnMainThread("DestroyImmediate")) Loop.DestroyNow(obj); }
     public static void DontDestroyOnLoad(Object target) { }
 
     public static Object FindObjectOfType(Type type)

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// 怪物基类
+/// </summary>
+public class MonsterBase : MonoBehaviour
+{
+}

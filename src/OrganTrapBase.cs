@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// 机关陷阱基类
+/// </summary>
+public class OrganTrapBase : MonoBehaviour
+{
+}

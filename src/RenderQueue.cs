@@ -1,0 +1,7 @@
+/// <summary>
+/// 渲染层级
+/// </summary>
+public static class RenderQueue
+{
+    public const int BG = 0;
+}

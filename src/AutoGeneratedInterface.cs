@@ -117,7 +117,7 @@ public interface IGuide
 
 	void Finished();
 
-	int nextGuideID
+	int NextGuideID
 	{
 		get;
 		set;

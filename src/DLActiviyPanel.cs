@@ -154,6 +154,8 @@ public class DLActiviyPanel : UIBoxBase
         }
 
         //Goods
+        RemoveDynamicElements(true, 0);
+        GoodsItemList.Clear();
         foreach (KeyValuePair<int, DL2ActivityData> item in ConfigDataT<DL2ActivityData>.dataMap)
         {
             GoodsItem goods = AddElement<GoodsItem>(GoodsSample, string.Format("GoodsItem{0}", item.Key));
@@ -595,7 +597,7 @@ public class DLActiviyPanel : UIBoxBase
             Total += item;
         }
 
-        RandomTarget = RandomHelper.GetRandom(Total);
+        RandomTarget = RandomHelper.GetRandom(1, Total + 1);
 
         A = ListGetValue(xList, 0);
         B = ListGetValue(xList, 1);

@@ -62,10 +62,11 @@ public class DLActiviyPanel2 : UIBoxBase {
     }
 
     /// <summary>
-    /// Runs on every show, so each show adds four new cards named GoodsItem1 to GoodsItem4, using
-    /// ids 1 to 4.
+    /// Runs on every show: the cards of the last show are dropped, then four cards named GoodsItem1 to
+    /// GoodsItem4 are added, using ids 1 to 4.
     /// </summary>
     private void InitGoodsItem() {
+        RemoveDynamicElements(true, 0);
         for (int i = 1; i <= 4; i++) {
             GoodsItem item = AddElement<GoodsItem> ( GoodsSample, string.Format ("GoodsItem{0}",i));
             item.SetUI(i);

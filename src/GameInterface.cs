@@ -34,6 +34,7 @@ public class GameInterface : MonoSingleton<GameInterface>
         mSystems.Add(EnvironmentManager.Instance);
         mSystems.Add(QualityHelper.Instance);
         mSystems.Add(DLGuideManager.Instance);
+        mSystems.Add(GuideManager.Instance);
         mSystems.Add(TutorialManager.Instance);
         mSystems.Add(EggsCountdownTime.Instance);
         mSystems.Add(HttpRequestManager.Instance);

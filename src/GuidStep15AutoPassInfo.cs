@@ -14,8 +14,8 @@ public class GuidStep15AutoPassInfo :GuideBase
     {
         base.Start();
 
-        // Reuses the step 7 panel setup and highlights no button.
-        this.ShowPanel<GuidePanel>().StartStep7();
+        // Highlights no button: the panel reports step 15 at once.
+        this.ShowPanel<GuidePanel>().StartStep15();
 
 
 

@@ -22,6 +22,7 @@ public class GuidStep17Close4thPass : GuideBase
     public override void Start()
     {
         base.Start();
+        this.ShowPanel<GuidePanel>().StartStep17(closeBtn.gameObject);
     }
 
     //还原回之前的能力值和角色数据（超枪玩不了第7关都玩不了剩下的）
@@ -39,5 +40,6 @@ public class GuidStep17Close4thPass : GuideBase
     public override void Finished()
     {
         base.Finished();
+        ReInitSuperQiang();
     }
 }

@@ -4,12 +4,16 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class ActivityTests : EngineTest
+/// <summary>
+/// A test against the activity server stand-in, started for it on a free loopback port that the game reaches
+/// through UNITY_HOSTS.
+/// </summary>
+public abstract class ActivityServerTest : EngineTest
 {
-    private readonly ActivityServer.Server mServer = new ActivityServer.Server();
+    protected readonly ActivityServer.Server mServer = new ActivityServer.Server();
     private readonly string mHosts = Environment.GetEnvironmentVariable("UNITY_HOSTS");
 
-    public ActivityTests()
+    protected ActivityServerTest()
     {
         int port = mServer.Start(0);
         Environment.SetEnvironmentVariable("UNITY_HOSTS", "app.activity-server.example=127.0.0.1:" + port);
@@ -21,7 +25,10 @@ public class ActivityTests : EngineTest
         mServer.Stop();
         base.Dispose();
     }
+}
 
+public class ActivityTests : ActivityServerTest
+{
     /// <summary>
     /// Makes one call of the client and waits for what its callback answers.
     /// </summary>

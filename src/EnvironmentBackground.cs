@@ -8,11 +8,6 @@ public class EnvironmentBackground : ObjectBase
     private EnvironmentBackgroundCfgUnit mData;
     private ResGameObject mBackground;
 
-    public ResGameObject pBackground
-    {
-        get { return mBackground; }
-    }
-
     public void SetData(EnvironmentBackgroundCfgUnit data)
     {
         mData = data;

@@ -9,8 +9,6 @@ public class UIImageBoxDot : UIElement
     private Image mImg;
     private Text mNum;
 
-    public int pServerId { get; private set; }
-
     protected override void OnCreate()
     {
         base.OnCreate();
@@ -20,7 +18,6 @@ public class UIImageBoxDot : UIElement
 
     public void InitInfo(string num, string propId, int serverId)
     {
-        pServerId = serverId;
         mNum.text = num;
         mImg.overrideSprite = ObjectLoader.GetSpriteBySpriteHolder("Image/DLCommon/" + propId);
     }

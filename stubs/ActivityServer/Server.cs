@@ -118,10 +118,6 @@ namespace ActivityServer
                     string code = Str(req, "awardCode"), props;
                     bool valid = Data.Codes.TryGetValue(code, out props) && usedCodes.Add(imei + "|" + code);
                     return new JsonObject { ["status"] = valid ? "1" : "0", ["code"] = valid ? props : "" };
-                case "clean":
-                    return new JsonObject { ["clean"] = true, ["sumPrice"] = 0 };
-                case "query":
-                    return new JsonObject { ["Awards"] = new JsonArray(SavedAwards.Where(a => Str(a, "IMEI") == imei).Select(a => (JsonNode)Int(a, "AwardID")).ToArray()) };
             }
             return null;
         }

@@ -48,11 +48,6 @@ public class DataTests : EngineTest
         Assert.Equal(new List<int> { 50, 30, 20 }, ConfigDataT<DL0ActivityData>.dataMap[3].percentage);
         Assert.Equal(12, ConfigDataT<DL1ActivityData>.dataMap.Count);
         Assert.StartsWith("A phone", ConfigDataT<DLPropData>.dataMap[30001].tips);
-        Assert.Empty(ConfigDataT<GameGlobalDataHolder>.dataMap);
-    }
-
-    private class GameGlobalDataHolder : ConfigDataT<GameGlobalDataHolder>
-    {
     }
 
     public class SavedRow

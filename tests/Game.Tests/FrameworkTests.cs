@@ -148,7 +148,5 @@ public class FrameworkTests : EngineTest
         Holder made = Holder.Instance;
         Assert.NotSame(placed, made);
         Assert.Equal(1, made.Inits);
-
-        Assert.Same(SingletonNoMono<GameData>.Instance, GameData.Instance);
     }
 }

@@ -21,6 +21,7 @@ public class GameInterface : MonoSingleton<GameInterface>
         ActivityOnlineCtl.Instance.Phone_MAC = online.MAC;
         ActivityOnlineCtl.Instance.Phone_versionCode = online.versionCode;
         ActivityOnlineCtl.Instance.Phone_channelid = online.channelid;
+        ActivityOnlineCtl.Instance.CheckActivityState(null);
 
         mSystems.Add(SpawnManager.Instance);
         mSystems.Add(UIManager.Instance);

@@ -18,6 +18,8 @@ public class ML_TriggerMove : ObstacleLogic
 
     protected override void OnLogicInit()
     {
+        base.OnLogicInit();
+        mIsStand = true;
         if (null == mRenderer)
         {
             mRenderer = mAttachObstacle.gameObject.GetComponentInChildren<MeshRenderer>();
@@ -63,8 +65,6 @@ public class ML_TriggerMove : ObstacleLogic
                 // the hit is closer than mDistance, 15 by default.
                 if (Physics.Raycast(mAttachObstacle.transform.position, dirVec, out mHit, 100, 1 << 12) && mHit.distance < mDistance)
                 {
-                    // Nothing in this class sets mIsStand back to true, so a recycled monster
-                    // keeps walking.
                     mIsStand = false;
                     //更换材质
                     if (WalkMaterial != null)

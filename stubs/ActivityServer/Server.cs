@@ -72,21 +72,28 @@ namespace ActivityServer
                 HttpListenerContext ctx;
                 try { ctx = l.GetContext(); }
                 catch (Exception) { return; }
-                string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                JsonObject req;
-                try { req = JsonNode.Parse(body) as JsonObject ?? new JsonObject(); }
-                catch (JsonException) { req = new JsonObject(); }
-                JsonObject answer;
-                lock (this)
-                    answer = ctx.Request.Url.AbsolutePath == "/complain/index.php" ? Complain(req)
-                        : ctx.Request.Url.AbsolutePath == "/act/award.php" ? Act(ctx.Request.QueryString["act"], req) : null;
-                Console.WriteLine(ctx.Request.HttpMethod + " " + ctx.Request.Url.PathAndQuery + " " + body + " -> " + answer?.ToJsonString());
-                byte[] reply = Encoding.UTF8.GetBytes(answer == null ? "not found" : answer.ToJsonString());
-                ctx.Response.StatusCode = answer == null ? 404 : 200;
-                ctx.Response.ContentType = "application/json";
-                ctx.Response.OutputStream.Write(reply, 0, reply.Length);
-                ctx.Response.Close();
+                // A request cut off by its client hanging up, or by Stop, is dropped.
+                try { Answer(ctx); }
+                catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException || e is IOException) { }
             }
+        }
+
+        void Answer(HttpListenerContext ctx)
+        {
+            string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
+            JsonObject req;
+            try { req = JsonNode.Parse(body) as JsonObject ?? new JsonObject(); }
+            catch (JsonException) { req = new JsonObject(); }
+            JsonObject answer;
+            lock (this)
+                answer = ctx.Request.Url.AbsolutePath == "/complain/index.php" ? Complain(req)
+                    : ctx.Request.Url.AbsolutePath == "/act/award.php" ? Act(ctx.Request.QueryString["act"], req) : null;
+            Console.WriteLine(ctx.Request.HttpMethod + " " + ctx.Request.Url.PathAndQuery + " " + body + " -> " + answer?.ToJsonString());
+            byte[] reply = Encoding.UTF8.GetBytes(answer == null ? "not found" : answer.ToJsonString());
+            ctx.Response.StatusCode = answer == null ? 404 : 200;
+            ctx.Response.ContentType = "application/json";
+            ctx.Response.OutputStream.Write(reply, 0, reply.Length);
+            ctx.Response.Close();
         }
 
         JsonObject Act(string act, JsonObject req)

@@ -48,7 +48,7 @@ public class ActivityTests : ActivityServerTest
         ActivityOnlineCtl online = ActivityOnlineCtl.Instance;
         PlayerData player = DataCenter.Instance.PlayerData;
 
-        Assert.True(Answer(online.CheckActivityState));
+        Assert.True(FramesUntil(() => player.ActivityIndexControl(4)));
         Assert.Equal(new[] { true, true, false, true }, new[] { 6, 2, 7, 4 }.Select(player.ActivityIndexControl));
 
         Assert.True(Answer(online.ZhuanPanProbabilityPowerState));

@@ -50,6 +50,26 @@ public class DataTests : EngineTest
         Assert.StartsWith("A phone", ConfigDataT<DLPropData>.dataMap[30001].tips);
     }
 
+    [Fact]
+    public void EveryResourceTheTablesAndSpriteSetsNameShips()
+    {
+        CfgCollectorManager.Instance.LoadCfg();
+        CfgCollectorManager cfg = CfgCollectorManager.Instance;
+        foreach (string name in new[] { "Forest", "Desert" })
+            Assert.NotNull(ObjectLoader.LoadGameObject(cfg.pEnvironmentBackgroundCfgReader.GetData(name).pResPath));
+        foreach (int id in new[] { 1, 2 })
+            Assert.NotNull(ObjectLoader.LoadMaterial(cfg.pMaterialCfgReader.GetData(id).pResPath));
+        Assert.NotNull(ObjectLoader.GetSpriteBySpriteHolder(ConfigDataT<BossData>.dataMap[1].headIconPath));
+        Assert.NotNull(ObjectLoader.GetSpriteBySpriteHolder("Image/CommonIcon/btnBgYellow"));
+        foreach (DL1ActivityData slot in ConfigDataT<DL1ActivityData>.dataMap.Values)
+            Assert.Contains(int.Parse(slot.propId), ConfigDataT<DLPropData>.dataMap.Keys);
+
+        SpriteSomeThing.Instance.Init();
+        foreach (System.Reflection.FieldInfo field in typeof(SpriteSomeThing).GetFields())
+            Assert.True(field.GetValue(SpriteSomeThing.Instance) != null, field.Name);
+        Assert.Equal(0, Player.ErrorCount);
+    }
+
     public class SavedRow
     {
         public int id { get; set; }

@@ -59,17 +59,30 @@ public class ObstacleTests : EngineTest
     }
 
     [Fact]
-    public void TriggerMonsterWalksOnlyOnceTheRunnerIsNear()
+    public void TriggerMonsterWalksOnlyOnceTheRunnerIsNearAndStandsAgainWhenReused()
     {
         Boot();
         Collider runner = Runner(new Vector3(-30, 0, 0));
-        Transform monster = SpawnManager.Instance.SpawnItemByPath(Monsters + "Monster04");
-        Frames(10);
-        Assert.Equal(0f, monster.position.x);
+        Transform monster = SpawnManager.Instance.SpawnItemByPath(Monsters + "Monster04", 1);
+        for (int round = 0; round < 2; round++)
+        {
+            runner.transform.position = new Vector3(-30, 0, 0);
+            monster.position = Vector3.zero;
+            Frames(10);
+            Assert.Equal(0f, monster.position.x);
 
-        runner.transform.position = new Vector3(-12, 0, 0);
-        Frames(10);
-        Assert.True(monster.position.x < -0.3f);
+            runner.transform.position = new Vector3(-12, 0, 0);
+            Frames(10);
+            Assert.True(monster.position.x < -0.3f);
+
+            ObstacleBase obstacle = monster.GetComponent<ObstacleBase>();
+            obstacle.BeAttack(1);
+            obstacle.BeAttack(1);
+            Assert.False(obstacle.pIsActive);
+            Frames(40);
+            obstacle.Recycle(true);
+            Assert.Same(monster, SpawnManager.Instance.SpawnItemByPath(Monsters + "Monster04"));
+        }
     }
 
     [Fact]

@@ -185,10 +185,17 @@ public static class Player
     internal static event Action ResetAll;
 
     public static void Step(float dt) { Loop.Frame(dt); }
+    // Frames take real time, as the engine's do: each frame's time is waited out on the clock after it is stepped.
     public static void Run(float seconds, float dt = 1f / 30f)
     {
         int n = (int)Math.Ceiling(seconds / dt - 1e-4);
-        for (int i = 0; i < n && !s_quit; i++) Step(dt);
+        var clock = System.Diagnostics.Stopwatch.StartNew();
+        for (int i = 0; i < n && !s_quit; i++)
+        {
+            Step(dt);
+            TimeSpan wait = TimeSpan.FromSeconds((i + 1) * (double)dt) - clock.Elapsed;
+            if (wait > TimeSpan.Zero) System.Threading.Thread.Sleep(wait);
+        }
     }
     public static void Reset()
     {

@@ -84,12 +84,7 @@ public class GameStateManager : SystemBase
         {
             GameState next = mSwitchList[0];
             mSwitchList.RemoveAt(0);
-            if (mStateStack.Count > 1)
-            {
-                GameState top = pCurrentGS;
-                mStateStack.Remove(top);
-                top.Deactivity();
-            }
+            PopSwitchGS();
             mStateStack.Add(next);
             next.SwitchGS();
         }

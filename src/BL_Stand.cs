@@ -33,9 +33,8 @@ public class BL_Stand : BossLogic
         {
             PlayStand();
             mTimePass += deltaTime;
-            // mTimePass also counts the reset phase only once, so subtracting mResetTime measures
-            // time spent standing.
-            if(mTimePass - mResetTime >= mDuration)
+            // mTimePass counts only the time spent standing, after the reset phase.
+            if(mTimePass >= mDuration)
             {
                 // Ranges in logicList are inclusive at both ends; if none covers the roll, this
                 // repeats next frame.

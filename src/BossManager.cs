@@ -19,11 +19,12 @@ public class BossManager
     /// </summary>
     public void Release()
     {
-        // Only a boss that was created successfully is handed back to the spawn pool; mBoss keeps
-        // its reference after that.
+        // Only a boss that was created successfully is handed back to the spawn pool, and only
+        // once: the reference is dropped with it.
         if (null != mBoss)
         {
             SpawnManager.Instance.DespawnItem(mBoss.transform);
+            mBoss = null;
         }
         for (int i = 0; i < mResObjList.Count; i++)
         {

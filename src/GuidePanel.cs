@@ -557,7 +557,7 @@ public class GuidePanel : UIBoxBase
         SetPointPosition(Switch.transform);
     }
     /// <summary>
-    /// Moves the lift and finger from the switch to the use button and reports step 14.
+    /// Moves the lift and finger from the switch to the use button; step 14 is reported by Step14Finished.
     /// </summary>
     public void Step14Switched(GameObject go,GameObject useRoleBtn)
     {
@@ -566,7 +566,6 @@ public class GuidePanel : UIBoxBase
         Img06.Show();
 
         SetPointPosition(useRoleBtn.transform);
-        guideManager.FinishGuide(14);
     }
 
     public void Step14UseRoleFinished(GameObject useRoleBtn, GameObject startGameBtn)

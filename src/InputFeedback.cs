@@ -55,10 +55,8 @@ public class InputFeedback : SystemBase
         base.OnSystemLateUpdate(deltaTime);
 
         if(GameStateManager.Instance.pCurrentGS == null) return;
-        // Tap effects only show in the main game state.
-        if(GameStateManager.Instance.pCurrentGS.pGameState != EGameState.GSMain) return;
-
-        if(Input.GetMouseButtonDown(0))
+        // Tap effects only show in the main game state; those already shown expire in any state.
+        if(GameStateManager.Instance.pCurrentGS.pGameState == EGameState.GSMain && Input.GetMouseButtonDown(0))
         {
             Vector3 mousePos = Input.mousePosition;
 

@@ -163,7 +163,10 @@ public class ObstacleLogic : LogicBase
     {
         // The default death sends the obstacle 18 units along x and 6 along y over 1.2 seconds,
         // without snapping to whole values.
-        mAttachObstacle.transform.DOMove(mAttachObstacle.transform.position + new Vector3(18, 6, 0), 1.2f, false);
+        if (null != mAttachObstacle)
+        {
+            mAttachObstacle.transform.DOMove(mAttachObstacle.transform.position + new Vector3(18, 6, 0), 1.2f, false);
+        }
     }
 
     protected virtual void OnRecycleObject()

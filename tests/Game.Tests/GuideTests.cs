@@ -71,6 +71,9 @@ public class GuideTests : EngineTest
         Assert.True(DataCenter.Instance.RoleDataHandle.IsUnlock(3101));
         Assert.True(Lifted(sw));
         Press(sw);
+        Frames(1);
+        // Switching leads on to the use button within step 14; only the start press finishes it.
+        Assert.Equal(14, Running());
         Assert.True(Lifted(use));
         Press(use);
         Assert.True(Lifted(begin));

@@ -55,6 +55,8 @@ public class ObstacleTests : EngineTest
             Assert.Same(walker, SpawnManager.Instance.SpawnItemByPath(Monsters + "Monster01"));
             Assert.Same(noob, SpawnManager.Instance.SpawnItemByPath(Monsters + "Monster02"));
         }
+        // A walking monster's logic with no obstacle attached dies too.
+        new ML_Move().Injury(1);
         Assert.Equal(0, Player.ErrorCount);
     }
 

@@ -37,6 +37,8 @@ public class MiscUIAnimationManager : SystemBase
        // The id is incremented before EffectPlay so the animation object and the returned
        // EffectSometing carry the same value.
        ParticleSystem PS = MUA.EffectPlay(tf, Path, v3, uiBoxBase, ++mIdCount, Loop, canveSpe);
+       // Entries whose effect has already destroyed itself are dropped before the new one is kept.
+       mMiscUIAnimationObjList.RemoveAll(m => m.obscore == null);
        mMiscUIAnimationObjList.Add(MUA);
        return new EffectSometing { EffectID = mIdCount, pSystem = PS };
     }
@@ -80,8 +82,8 @@ public class MiscUGUIAnimation
 public class MiscUIDOAnimation
 {
     /// <summary>
-    /// Every button shares the id "1001", so HideTween kills the scale tween of all buttons pressed
-    /// at once, not only this one.
+    /// Every button shares the id "1001", so HideTween ends the scale tween of all buttons pressed
+    /// at once, not only this one, and completes them at full size.
     /// </summary>
     static string BtnId;
     public static void BtnDownAnimation(GameObject go)
@@ -93,8 +95,8 @@ public class MiscUIDOAnimation
     }
     static void HideTween()
     {
-        // Passing false kills without completing, which leaves the scale wherever the tween
-        // stopped.
-        DOTween.Kill(BtnId,false);
+        // Passing true completes the tweens it kills, so another button pressed just after this
+        // one is not left at a reduced scale.
+        DOTween.Kill(BtnId,true);
     }
 }

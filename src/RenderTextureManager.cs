@@ -54,7 +54,12 @@ public class RenderTextureManager : SystemBase
 	public RenderTexObj CreateRenderTexObjectForUI(int width, int height)
 	{
 		RenderTexObj renderObj = new RenderTexObj();
-		renderObj.Init(width, height, ++mIdCount);
+		// Without its texture the camera would draw to the screen, so a failed pair is released.
+		if (!renderObj.Init(width, height, ++mIdCount))
+		{
+			renderObj.Destroy();
+			return null;
+		}
 		// The root is created here too if OnSystemInit has not run, but this copy is not marked
 		// DontDestroyOnLoad.
 		if (null == mRenderTextureRoot)
@@ -74,7 +79,12 @@ public class RenderTextureManager : SystemBase
 	public RenderTexObj CreateRenderTexObject(int width, int height)
 	{
 		RenderTexObj renderObj = new RenderTexObj();
-		renderObj.Init(width, height, ++mIdCount);
+		// Without its texture the camera would draw to the screen, so a failed pair is released.
+		if (!renderObj.Init(width, height, ++mIdCount))
+		{
+			renderObj.Destroy();
+			return null;
+		}
 		mRenderTexObjList.Add(renderObj);
 		return renderObj;
 	}

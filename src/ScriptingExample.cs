@@ -44,7 +44,7 @@ public class ScriptingExample : MonoBehaviour
     {
         if (_texture != null && _renderer != null)
         {
-            _renderer.material.SetTexture(0, _texture);
+            _renderer.material.SetTexture(Shader.PropertyToID("_MainTex"), _texture);
         }
     }
 
@@ -53,9 +53,14 @@ public class ScriptingExample : MonoBehaviour
     {
         if (GUILayout.Button("Start") && !string.IsNullOrEmpty(ApiKey))
         {
-            // Each press adds the handlers again, so after repeated presses each callback runs
-            // once per subscription.
+            // The last compression's clean-up destroyed the component, so a new one is added to
+            // the child object that remains.
+            if (_thread == null)
+                _thread = transform.Find("New Thread").gameObject.AddComponent<TinyPngThread>();
+            // Removed first, so a press while a compression is running does not add them twice.
+            _thread.ProcessData -= _processTexture;
             _thread.ProcessData += _processTexture;
+            _thread.Finish -= _cleanUp;
             _thread.Finish += _cleanUp;
 
             _thread.Name = "Example Thread";
@@ -79,7 +84,7 @@ public class ScriptingExample : MonoBehaviour
     //Clean up thread
     private void _cleanUp(TinyPngThread thread)
     {
-        // Removes only the component. The "New Thread" child object remains.
+        // Removes only the component. The "New Thread" child object remains for the next Start.
         Destroy(_thread);
     }
 }

@@ -43,9 +43,9 @@ public class UIElement : UIBase
         }
         set
         {
-            // The setter looks on this object but adds to rootObj, so rootObj must be set before
-            // use.
-            var cg = GetComponent(typeof(CanvasGroup)) as CanvasGroup;
+            // The setter looks on and adds to rootObj, as the getter does, so rootObj must be set
+            // before use.
+            var cg = rootObj.GetComponent(typeof(CanvasGroup)) as CanvasGroup;
             if (cg == null) cg = rootObj.AddComponent(typeof(CanvasGroup)) as CanvasGroup;
             cg.blocksRaycasts = value;
         }

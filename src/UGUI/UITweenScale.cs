@@ -6,6 +6,7 @@ namespace UGUI
     /// Scales between from and to. Axes flagged in ignore keep their current scale.
     /// </summary>
     [UnityEngine.AddComponentMenu("UI动画/缩放动画")]
+    [UnityEngine.RequireComponent(typeof(UnityEngine.RectTransform))]
     public class UITweenScale : UITweenerBase
     {
         [System.Flags]
@@ -26,8 +27,8 @@ namespace UGUI
         UnityEngine.RectTransform mRect;
 
         /// <summary>
-        /// Needs a RectTransform on this object, because the lookup does not match a plain
-        /// Transform.
+        /// RequireComponent keeps a RectTransform on this object, because the lookup does not match
+        /// a plain Transform.
         /// </summary>
         public Transform cachedTransform { get { if (mRect == null) mRect = GetComponent<RectTransform>(); return mRect; } }
 

@@ -41,8 +41,9 @@ namespace UGUI
         {
             mRectTransform = GetComponent<RectTransform>();
             // The duration follows from the speed: 300 units at speedVal 600 gives 0.5 seconds.
-            // Begin recomputes it from the actual start.
-            duration = Vector3.Distance(to, from)/speedVal;
+            // Begin recomputes it from the actual start. A speed of 0 keeps the set duration.
+            if (speedVal > 0f)
+                duration = Vector3.Distance(to, from)/speedVal;
         }
 
         /// <summary>

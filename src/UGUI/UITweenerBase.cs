@@ -390,7 +390,7 @@ namespace UGUI
                 k = val;
             else
             {
-                float p = s / 4f;
+                float p = s;
                 val = val - 1;
                 k = -Mathf.Pow(2, 10 * val) * Mathf.Sin((val - p) * Mathf.PI / 2 / s);
             }
@@ -412,10 +412,10 @@ namespace UGUI
             }
             else
             {
-                float p = s / 4f;
+                float p = s;
 
                 // Oscillates with a period of 0.4 around 1 and decays by a factor of 2 every 0.1
-                // of the factor.
+                // of the factor; shifting by a quarter period (0.1) starts it at 0.
                 k = Mathf.Pow(2, (-10 * val)) * Mathf.Sin((val - p) * Mathf.PI / 2 / s) + 1;
             }
 

@@ -48,13 +48,19 @@ public class DeviceTests : EngineTest
         example.ApiKey = "key";
         Frames(2);
 
+        int mainTex = Shader.PropertyToID("_MainTex");
         Player.PressButton("Start");
-        Assert.True(FramesUntil(() => renderer.material.m_tex.ContainsKey(0)));
+        Assert.True(FramesUntil(() => renderer.material.m_tex.ContainsKey(mainTex)));
 
-        var texture = renderer.material.m_tex[0] as Texture2D;
+        var texture = renderer.material.m_tex[mainTex] as Texture2D;
         Assert.NotNull(texture);
         Assert.Equal(64, texture.width);
         Assert.Equal(32, texture.height);
+
+        // Start again after the first compression has finished and cleaned up.
+        Frames(2);
+        Player.PressButton("Start");
+        Assert.True(FramesUntil(() => renderer.material.m_tex[mainTex] != texture));
     }
 
     [Fact]

@@ -56,6 +56,19 @@ public class UiPanelTests : EngineTest
         Assert.Equal(shown, box.LocalNum(num, digit, thousand));
     }
 
+    [Fact]
+    public void DisableAndEnableSwitchTheRootsOneCanvasGroup()
+    {
+        var root = new GameObject("root", typeof(RectTransform));
+        UIElement element = new GameObject("e", typeof(RectTransform)).AddComponent<UIElement>();
+        element.Root = root.transform;
+        element.Disable();
+        Assert.False(element.Penetration);
+        element.Enable();
+        Assert.True(element.Penetration);
+        Assert.Single(root.GetComponents<CanvasGroup>());
+    }
+
     [Theory]
     [InlineData(SkillElementConsume.ConsumeGold, 1, 500, true, 0, 500)]
     [InlineData(SkillElementConsume.ConsumeGold, 0, 500, true, 0, 400)]

@@ -109,8 +109,8 @@ public class UiTweenTests : EngineTest
     [InlineData(UITweenerBase.Method.BounceOut, 0.25f, 0.02734f)]
     [InlineData(UITweenerBase.Method.BackIn, 0.25f, -0.06414f)]
     [InlineData(UITweenerBase.Method.BackOut, 0.25f, 0.81741f)]
-    [InlineData(UITweenerBase.Method.ElasticIn, 0.25f, -0.00211f)]
-    [InlineData(UITweenerBase.Method.ElasticOut, 0.25f, 0.93235f)]
+    [InlineData(UITweenerBase.Method.ElasticIn, 0.99f, 0.92155f)]
+    [InlineData(UITweenerBase.Method.ElasticOut, 0.01f, 0.07845f)]
     [InlineData(UITweenerBase.Method.SineIn, 0.25f, 0.07612f)]
     [InlineData(UITweenerBase.Method.SineOut, 0.25f, 0.38268f)]
     public void EasingMethodsShapeTheFactor(UITweenerBase.Method method, float factor, float expected)

@@ -56,6 +56,18 @@ public class Material : Object
     public void SetTexture(int nameID, Texture value) { m_tex[nameID] = value; }
 }
 
+public sealed class Shader : Object
+{
+    Shader() { }
+    // As in Unity, each property name keeps one id for the whole run; ids here count from 1.
+    static readonly Dictionary<string, int> s_ids = new Dictionary<string, int>();
+    public static int PropertyToID(string name)
+    {
+        if (!s_ids.TryGetValue(name, out int id)) s_ids[name] = id = s_ids.Count + 1;
+        return id;
+    }
+}
+
 public static class Resources
 {
     static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();

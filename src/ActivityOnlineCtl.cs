@@ -820,6 +820,7 @@ public class ActivityOnlineCtl : MonoSingleton<ActivityOnlineCtl>
         {
             AnalyzeJsonData(www.text, uType);
         }
+        www.Dispose();
         yield return 0;
     }
 
@@ -830,7 +831,9 @@ public class ActivityOnlineCtl : MonoSingleton<ActivityOnlineCtl>
             Debug.LogError("content=" + content + " utype=" + uType);
         }
 
-        if (string.IsNullOrEmpty(content))
+        // An empty answer is a failed request. Text that is not a JSON object is read as one.
+        bool answered = !string.IsNullOrEmpty(content);
+        if (!answered || !IsJsonObject(content))
         {
             content = "{\"NoJsonContent\":true}";
         }
@@ -914,7 +917,7 @@ public class ActivityOnlineCtl : MonoSingleton<ActivityOnlineCtl>
             case UrlType.UrlTouShu:
                 if (sAction != null)
                 {
-                    sAction(true);
+                    sAction(answered);
                 }
                 break;
             case UrlType.UrlGetCode:
@@ -1007,6 +1010,20 @@ public class ActivityOnlineCtl : MonoSingleton<ActivityOnlineCtl>
         }
 
         return R;
+    }
+
+    /** 是否是JSON对象 */
+    private bool IsJsonObject(string text)
+    {
+        try
+        {
+            LitJson.JsonData data = LitJson.JsonMapper.ToObject(text);
+            return data != null && data.IsObject;
+        }
+        catch (LitJson.JsonException)
+        {
+            return false;
+        }
     }
 
     public void DebugPhoneInformation()

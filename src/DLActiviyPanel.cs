@@ -140,6 +140,7 @@ public class DLActiviyPanel : UIBoxBase
 
         Act01_PointerRotation.ResetToBeginning();
 
+        Act01_ElementList.Clear();
         foreach (KeyValuePair<int, DL1ActivityData> item in ConfigDataT<DL1ActivityData>.dataMap)
         {
             UIImageBoxDot element = GetElement<UIImageBoxDot>(string.Format("Tab/ImgList/Act01/RoundPlate/ElementP{0}", item.Key - 1));
@@ -240,7 +241,10 @@ public class DLActiviyPanel : UIBoxBase
                             Act01_PointerRotationStart();
                         }
                         else
+                        {
                             UIManager.Instance.GiftClick(205);
+                            isInAction = false;
+                        }
                     }
                 }
                 else
@@ -273,6 +277,7 @@ public class DLActiviyPanel : UIBoxBase
         }
         else if (Act01_Sure.gameObject == go)
         {
+            isInAction = true;
             StartCoroutine(PlatePlay());
         }
         else if (Act02_Sure.gameObject == go)

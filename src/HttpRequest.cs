@@ -166,8 +166,8 @@ public class HttpRequest
 
 		foreach (string key in param.Keys) 
 		{
-			// Keys and values are joined as their ToString text, unescaped.
-			requetUrl += key + PARAM_KV_SPLIT + param[key] + PARAM_PAIR_SPLIT;
+			// Keys are joined as they are, values as their ToString text escaped for a URL.
+			requetUrl += key + PARAM_KV_SPLIT + System.Uri.EscapeDataString(System.Convert.ToString(param[key])) + PARAM_PAIR_SPLIT;
 		}
 
 		requetUrl = requetUrl.Remove (requetUrl.Length - 1);

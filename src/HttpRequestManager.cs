@@ -193,12 +193,13 @@ public class HttpRequestManager : SystemBase, IHttpRequest
 			{
 				continue;
 			}
-			if (mRequestList[i].pNeedBlock)
+			if (mRequestList[i].pNeedBlock && !mRequestList[i].pIsDone)
 			{
 				allDone = false;
 			}
 		}
-		// Hidden only when no other listed request asked for blocking.
+		// Hidden only when no other pending request asked for blocking. Finished ones stay listed
+		// until removed, so they are skipped too.
 		if (allDone && null != mBlock)
 		{
 			mBlock.Hide();

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -74,6 +77,8 @@ public class ActivityTests : ActivityServerTest
 
         online.TouShuContextInfo("13800000000", "Li", "too slow");
         Assert.True(Answer(online.TouShuAction));
+        mServer.Stop();
+        Assert.False(Answer(online.TouShuAction));
 
         Assert.Equal(new[] { "ZhuanPan:12", "eggs:3" }, mServer.SavedAwards.Select(a => a["ActivityType"] + ":" + a["AwardID"]));
         Assert.Equal("860000000000001", mServer.SavedAwards[0]["IMEI"].ToString());
@@ -81,6 +86,32 @@ public class ActivityTests : ActivityServerTest
         Assert.Equal("13800000000", mServer.Claims[0]["PhoneNum"].ToString());
         Assert.Equal("too slow", mServer.Complaints.Single()["content"].ToString());
         Assert.Equal(0, Player.ErrorCount);
+    }
+
+    [Theory]
+    [InlineData("<html>busy</html>")]
+    [InlineData("[1]")]
+    public void AnAnswerThatIsNotAJsonObjectIsReadAsNoAnswer(string text)
+    {
+        mServer.Stop();
+        var listener = new HttpListener();
+        listener.Prefixes.Add("http://" + Environment.GetEnvironmentVariable("UNITY_HOSTS").Split('=')[1] + "/");
+        listener.Start();
+        Task.Run(() =>
+        {
+            byte[] reply = Encoding.UTF8.GetBytes(text);
+            try { while (true) { HttpListenerContext ctx = listener.GetContext(); ctx.Response.OutputStream.Write(reply, 0, reply.Length); ctx.Response.Close(); } }
+            catch (Exception) { }
+        });
+        Boot();
+        ActivityOnlineCtl online = ActivityOnlineCtl.Instance;
+
+        Assert.True(Answer(online.CheckActivityState));
+        Assert.False(DataCenter.Instance.PlayerData.ActivityIndexControl(2));
+        online.ExchangeContextInfo("RUNNER100");
+        Assert.True(Answer(online.ExchangeAction));
+        Assert.Equal("0", online.s_status);
+        listener.Close();
     }
 
     [Fact]

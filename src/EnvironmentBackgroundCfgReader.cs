@@ -14,13 +14,13 @@ public class EnvironmentBackgroundCfgReader : CfgCollector
         base.InternalLoadCfg();
         cfg = new EnvironmentBackgroundCfg();
         mCfgList = new List<EnvironmentBackgroundCfgUnit>();
-        int countNum = cfg.GetDataRow();
+        int countNum = cfg.pIDList.Count;
         for (int i = 0; i < countNum; i++)
         {
             // This local shadows the field, which is reached as this.cfg below.
             EnvironmentBackgroundCfgUnit cfg = new EnvironmentBackgroundCfgUnit();
-            // Row ids passed to the table getters start at 1, so loop step 0 reads row 1.
-            int index = i + 1;
+            // The table getters take the row's Id column value.
+            int index = this.cfg.pIDList[i];
             cfg.pName = this.cfg.GetName(index);
             cfg.pResPath = this.cfg.GetPath(index);
             // Only a usefog value of exactly 1 turns fog on. Text that is not a number throws.

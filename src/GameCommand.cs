@@ -1,6 +1,7 @@
 using DG.Tweening;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -107,25 +108,25 @@ public class GameCommand
             if (type == typeof(string))
                 result = value;
             else if (type == typeof(Int32))
-                result = Convert.ToInt32(Convert.ToDouble(value));
+                result = Convert.ToInt32(Convert.ToDouble(value, CultureInfo.InvariantCulture));
             else if (type == typeof(Single))
-                result = Single.Parse(value);
+                result = Single.Parse(value, CultureInfo.InvariantCulture);
             else if (type == typeof(Byte))
-                result = Convert.ToByte(Convert.ToDouble(value));
+                result = Convert.ToByte(Convert.ToDouble(value, CultureInfo.InvariantCulture));
             else if (type == typeof(System.SByte))
-                result = Convert.ToSByte(Convert.ToDouble(value));
+                result = Convert.ToSByte(Convert.ToDouble(value, CultureInfo.InvariantCulture));
             else if (type == typeof(System.UInt32))
-                result = Convert.ToUInt32(Convert.ToDouble(value));
+                result = Convert.ToUInt32(Convert.ToDouble(value, CultureInfo.InvariantCulture));
             else if (type == typeof(System.Int16))
-                result = Convert.ToInt16(Convert.ToDouble(value));
+                result = Convert.ToInt16(Convert.ToDouble(value, CultureInfo.InvariantCulture));
             else if (type == typeof(System.Int64))
-                result = Convert.ToInt64(Convert.ToDouble(value));
+                result = Convert.ToInt64(Convert.ToDouble(value, CultureInfo.InvariantCulture));
             else if (type == typeof(System.UInt16))
-                result = Convert.ToUInt16(Convert.ToDouble(value));
+                result = Convert.ToUInt16(Convert.ToDouble(value, CultureInfo.InvariantCulture));
             else if (type == typeof(System.UInt64))
-                result = Convert.ToUInt64(Convert.ToDouble(value));
+                result = Convert.ToUInt64(Convert.ToDouble(value, CultureInfo.InvariantCulture));
             else if (type == typeof(System.Double))
-                result = Double.Parse(value);
+                result = Double.Parse(value, CultureInfo.InvariantCulture);
             else if (type == typeof(System.Boolean))
                 result = value != "0" ? true : false;
             else if (type == typeof(UnityEngine.Quaternion))

@@ -47,8 +47,7 @@ public class IData
         {
             if (ArrayData[i][0] == "\n" || ArrayData[i][0] == string.Empty)
             {
-                row--;
-                DataRow = row - 1;
+                DataRow--;
                 continue;
             }
 
@@ -56,9 +55,9 @@ public class IData
             // A row whose id is "Id" becomes the header for the rows after it.
             if (Id == "Id")
             {
-                row--;
-                DataRow = row - 1;
+                DataRow--;
                 nStart = i;
+                continue;
             }
             try
             {

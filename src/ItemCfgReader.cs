@@ -55,16 +55,13 @@ public class ItemCfgReader : CfgCollector
         cfg = new ItemCfg();
 
         mCfgList = new List<ItemCfgUnit>();
-        // One unit per data row, kept in file order, so a duplicate id adds a second unit.
-        for (int i = 0; i < cfg.GetDataRow(); ++i)
+        // One unit per id of the Id column, kept in file order.
+        for (int i = 0; i < cfg.pIDList.Count; ++i)
         {
             ItemCfgUnit unit = new ItemCfgUnit();
 
-            // Rows are read 1-based, so loop index 0 reads row 1 and the last index reads row
-            // GetDataRow().
-            int line = i + 1;
-            // The id stored is the row number itself, not a column value, so ids run 1..row count
-            // in file order.
+            // Fields are keyed by the row's Id column value, so each row is read by its id.
+            int line = cfg.pIDList[i];
             unit.pId = cfg.GetId(line);
             unit.pType = cfg.GetType(line);
             unit.pName = cfg.GetName(line);
@@ -125,8 +122,7 @@ public class ItemCfgReader : CfgCollector
         }
 
         /// <summary>
-        /// Returns the row number passed in unchanged; the ID column name is declared but never
-        /// read here.
+        /// Returns the id passed in unchanged; the loader passes the values of the Id column.
         /// </summary>
         public int GetId(int id)
         {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 #region ItemGroupData
 /// <summary>
@@ -27,11 +28,11 @@ public class ItemGroupData : IData
     }
     #region publicFunction
     /// <summary>
-    /// Reloads the CSV, but mDictContent is never cleared, so ids already present keep their
-    /// earlier lists.
+    /// Reloads the CSV and rebuilds mDictContent from it.
     /// </summary>
     public void RefreshData()
     {
+        mDictContent.Clear();
         InitData(CONFIG_PATH);
     }
 
@@ -67,16 +68,16 @@ public class ItemGroupData : IData
                 // load stops.
                 tempStru.id = int.Parse(tempStru.prefabName);
                 string[] posStr = itemStr_0[1].Split('*');
-                Vector3 pos = new Vector3(float.Parse(posStr[0]), float.Parse(posStr[1]), float.Parse(posStr[2]));
+                Vector3 pos = new Vector3(float.Parse(posStr[0], CultureInfo.InvariantCulture), float.Parse(posStr[1], CultureInfo.InvariantCulture), float.Parse(posStr[2], CultureInfo.InvariantCulture));
                 tempStru.pos = pos;
                 string[] rotateStr = itemStr_0[2].Split('*');
                 // The four numbers are raw quaternion components x, y, z, w, not Euler angles.
-                Quaternion rotate = new Quaternion(float.Parse(rotateStr[0]), float.Parse(rotateStr[1]), float.Parse(rotateStr[2]), float.Parse(rotateStr[3]));
+                Quaternion rotate = new Quaternion(float.Parse(rotateStr[0], CultureInfo.InvariantCulture), float.Parse(rotateStr[1], CultureInfo.InvariantCulture), float.Parse(rotateStr[2], CultureInfo.InvariantCulture), float.Parse(rotateStr[3], CultureInfo.InvariantCulture));
                 tempStru.rotate = rotate;
                 if (itemStr_0.Length >= 4)
                 {
                     string[] scaleStr = itemStr_0[3].Split('*');
-                    Vector3 scale = new Vector3(float.Parse(scaleStr[0]), float.Parse(scaleStr[1]), float.Parse(scaleStr[2]));
+                    Vector3 scale = new Vector3(float.Parse(scaleStr[0], CultureInfo.InvariantCulture), float.Parse(scaleStr[1], CultureInfo.InvariantCulture), float.Parse(scaleStr[2], CultureInfo.InvariantCulture));
                     tempStru.scale = scale;
                 }
                 else

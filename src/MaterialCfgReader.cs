@@ -42,14 +42,12 @@ public class MaterialCfgReader : CfgCollector
         cfg = new MatCfg();
 
         mCfgList = new List<MaterialCfgUnit>();
-        for (int i = 0; i < cfg.GetDataRow(); ++i)
+        for (int i = 0; i < cfg.pIDList.Count; ++i)
         {
             MaterialCfgUnit unit = new MaterialCfgUnit();
 
-            // Row numbers start at 1, so index i reads row i + 1.
-            int line = i + 1;
-            // The id is the row number, so the third data row gets id 3 whatever its Id column
-            // holds.
+            // The row's Id column value, by which its fields are keyed.
+            int line = cfg.pIDList[i];
             unit.pId = cfg.GetId(line);
             unit.pResPath = cfg.GetPath(line);
 
@@ -103,7 +101,7 @@ public class MaterialCfgReader : CfgCollector
         }
 
         /// <summary>
-        /// Passes the row number straight back as the id.
+        /// Passes the id straight back; the loader passes the values of the Id column.
         /// </summary>
         public int GetId(int id)
         {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// FileName: RecordMissionData.cs
@@ -65,6 +66,7 @@ public class RoadGroupData : IData
 	
 	public void RefreshData()
 	{
+		mDictContent.Clear();
 		InitData(CONFIG_PATH);		
 	}
     
@@ -103,12 +105,12 @@ public class RoadGroupData : IData
                 // throws and stops the load.
                 tarChildStru.id = int.Parse(tarChildStru.prefabName);        
                 string[] tarMorpSplie = tarSecondSplit[1].Split('*');//位置
-                UnityEngine.Vector3 tarPos = new UnityEngine.Vector3(float.Parse(tarMorpSplie[0]), float.Parse(tarMorpSplie[1]), float.Parse(tarMorpSplie[2]));
+                UnityEngine.Vector3 tarPos = new UnityEngine.Vector3(float.Parse(tarMorpSplie[0], CultureInfo.InvariantCulture), float.Parse(tarMorpSplie[1], CultureInfo.InvariantCulture), float.Parse(tarMorpSplie[2], CultureInfo.InvariantCulture));
                 tarChildStru.pos = tarPos;
 
                 string[] tarRotateSplite = tarSecondSplit[2].Split('*');//旋转
                 // Four parts in Unity order x, y, z, w.
-                UnityEngine.Quaternion tarQua = new UnityEngine.Quaternion(float.Parse(tarRotateSplite[0]), float.Parse(tarRotateSplite[1]), float.Parse(tarRotateSplite[2]), float.Parse(tarRotateSplite[3]));
+                UnityEngine.Quaternion tarQua = new UnityEngine.Quaternion(float.Parse(tarRotateSplite[0], CultureInfo.InvariantCulture), float.Parse(tarRotateSplite[1], CultureInfo.InvariantCulture), float.Parse(tarRotateSplite[2], CultureInfo.InvariantCulture), float.Parse(tarRotateSplite[3], CultureInfo.InvariantCulture));
                 tarChildStru.rotate = tarQua;
 
 

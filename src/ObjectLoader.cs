@@ -58,6 +58,7 @@ public class ObjectLoader
                 resScrptableObj.Destroy();
                 return sh.pSprite ;
             }
+            resScrptableObj.Destroy();
         }
         return null ;
     }

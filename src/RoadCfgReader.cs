@@ -53,13 +53,12 @@ public class RoadCfgReader : CfgCollector
         cfg = new RoadCfg();
 
         mCfgList = new List<RoadCfgUnit>();
-        for (int i = 0; i < cfg.GetDataRow(); ++i)
+        for (int i = 0; i < cfg.pIDList.Count; ++i)
         {
             RoadCfgUnit unit = new RoadCfgUnit();
 
-            // 1-based row number: index 0 reads row 1.
-            int line = i + 1;
-            // The id is the row position, so reordering the file changes which road an id names.
+            // The row's Id column value: fields are keyed by it, so reordering rows changes no id.
+            int line = cfg.pIDList[i];
             unit.pId = cfg.GetId(line);
             // changeSkin is kept as the raw column string; nothing here splits it into a list.
             unit.pChangeSkin = cfg.GetChangeSkin(line);
@@ -118,7 +117,7 @@ public class RoadCfgReader : CfgCollector
         }
 
         /// <summary>
-        /// Returns the row number unchanged as the id.
+        /// Returns the id passed in unchanged; the loader passes the values of the Id column.
         /// </summary>
         public int GetId(int id)
         {

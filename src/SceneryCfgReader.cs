@@ -48,13 +48,12 @@ public class SceneryCfgReader : CfgCollector
         cfg = new RoadCfg();
 
         mCfgList = new List<SceneryCfgUnit>();
-        for (int i = 0; i < cfg.GetDataRow(); ++i)
+        for (int i = 0; i < cfg.pIDList.Count; ++i)
         {
             SceneryCfgUnit unit = new SceneryCfgUnit();
 
-            // 1-based row number, so the first data row is read with 1.
-            int line = i + 1;
-            // The id equals the row number, not a value read from the file.
+            // The row's Id column value, by which its fields are keyed.
+            int line = cfg.pIDList[i];
             unit.pId = cfg.GetId(line);
             unit.pName = cfg.GetName(line);
             unit.pResPath = cfg.GetPath(line);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// 景物组合表
@@ -29,6 +30,7 @@ public class SceneryGroupData : IData
 	
 	public void RefreshData()
 	{
+		mDictContent.Clear();
 		InitData(CONFIG_PATH);		
 	}
     
@@ -64,11 +66,11 @@ public class SceneryGroupData : IData
                 tarChildStru.prefabName = tarSecondSplit[0];//景物ID
                 tarChildStru.id = int.Parse(tarChildStru.prefabName);        
                 string[] tarMorpSplie = tarSecondSplit[1].Split('*');//位置
-                UnityEngine.Vector3 tarPos = new UnityEngine.Vector3(float.Parse(tarMorpSplie[0]), float.Parse(tarMorpSplie[1]), float.Parse(tarMorpSplie[2]));
+                UnityEngine.Vector3 tarPos = new UnityEngine.Vector3(float.Parse(tarMorpSplie[0], CultureInfo.InvariantCulture), float.Parse(tarMorpSplie[1], CultureInfo.InvariantCulture), float.Parse(tarMorpSplie[2], CultureInfo.InvariantCulture));
                 tarChildStru.pos = tarPos;
 
                 string[] tarRotateSplite = tarSecondSplit[2].Split('*');//旋转
-                UnityEngine.Quaternion tarQua = new UnityEngine.Quaternion(float.Parse(tarRotateSplite[0]), float.Parse(tarRotateSplite[1]), float.Parse(tarRotateSplite[2]), float.Parse(tarRotateSplite[3]));
+                UnityEngine.Quaternion tarQua = new UnityEngine.Quaternion(float.Parse(tarRotateSplite[0], CultureInfo.InvariantCulture), float.Parse(tarRotateSplite[1], CultureInfo.InvariantCulture), float.Parse(tarRotateSplite[2], CultureInfo.InvariantCulture), float.Parse(tarRotateSplite[3], CultureInfo.InvariantCulture));
                 tarChildStru.rotate = tarQua;
 
                 // Scale is optional; with only three '^' fields it defaults to (1,1,1) so the
@@ -76,7 +78,7 @@ public class SceneryGroupData : IData
                 if (tarSecondSplit.Length >= 4)
                 {
                     string[] tarScaleSplit = tarSecondSplit[3].Split('*');//缩放
-                    UnityEngine.Vector3 tarScale = new UnityEngine.Vector3(float.Parse(tarScaleSplit[0]), float.Parse(tarScaleSplit[1]), float.Parse(tarScaleSplit[2]));
+                    UnityEngine.Vector3 tarScale = new UnityEngine.Vector3(float.Parse(tarScaleSplit[0], CultureInfo.InvariantCulture), float.Parse(tarScaleSplit[1], CultureInfo.InvariantCulture), float.Parse(tarScaleSplit[2], CultureInfo.InvariantCulture));
                     tarChildStru.scale = tarScale;
                 }
                 else

@@ -39,7 +39,7 @@ public class XMLUtil
                 }
                 // Every public property becomes an attribute on the item element, named after the
                 // property.
-                element.AddAttribute(propInfo.Name, mapData);
+                element.AddAttribute(propInfo.Name, SecurityElement.Escape(mapData));
             }
             root.AddChild(element);
             ++datalen;
@@ -75,7 +75,7 @@ public class XMLUtil
                 }
                 // Unlike SavePublicXMLList, each property becomes a child element whose text is
                 // the value.
-                element.AddChild(new SecurityElement(propInfo.Name, mapData));
+                element.AddChild(new SecurityElement(propInfo.Name, SecurityElement.Escape(mapData)));
             }
             root.AddChild(element);
             ++datalen;
@@ -111,7 +111,7 @@ public class XMLUtil
                 foreach (var item in list)
                 {
                     // Row types need a public parameterless constructor; otherwise the outer catch
-                    // returns whatever was loaded so far.
+                    // logs the error and returns whatever was loaded so far.
                     object t = _type.GetConstructor(Type.EmptyTypes).Invoke(null);
                     int keyId = 0;
                     foreach (PropertyInfo info in allprop)
@@ -148,7 +148,7 @@ public class XMLUtil
                 return _dict;
             }
         }
-        catch (Exception e) { }
+        catch (Exception e) { Logger.Error("LoadXML " + typeof(T).Name + ": " + e.Message); }
         return _dict;
     }
 }

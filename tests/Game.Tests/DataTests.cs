@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Xml.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -35,6 +37,82 @@ public class DataTests : EngineTest
         Assert.Equal("Desert", LevelConfig.Instance.GetBackground(2));
         Assert.Equal("SuperGun", RoleNumberData.Instance.GetName(3101));
         Assert.Equal(31012, RoleNumberData.Instance.GetPlayerIconId(3101));
+    }
+
+    [Fact]
+    public void CsvReadersFindRowsByTheirIdColumn()
+    {
+        WithTables(() =>
+        {
+            CfgCollectorManager.Instance.LoadCfg();
+            CfgCollectorManager cfg = CfgCollectorManager.Instance;
+            Assert.Equal("Coin", cfg.pItemCfgReader.GetData(5).pName);
+            Assert.Equal("Obstacle", cfg.pItemCfgReader.GetData(2).pType);
+            Assert.Null(cfg.pItemCfgReader.GetData(1));
+            Assert.Equal("Road07", cfg.pRoadCfgReader.GetData(7).pName);
+            Assert.Equal("M/Snow", cfg.pMaterialCfgReader.GetData(4).pResPath);
+            Assert.Equal("Rock01", cfg.pSceneryCfgReader.GetData(9).pName);
+            Assert.True(cfg.pEnvironmentBackgroundCfgReader.GetData("Snow").pUseFog);
+        },
+        "Data/Config/Level/ObjectConfig/ItemConfig.csv", "Id,type,name,path\r\n5,Prop,Coin,P/Coin\r\n\r\n2,Obstacle,Rock,P/Rock\r\n",
+        "Data/Config/Level/ObjectConfig/RoadConfig.csv", "Id,changeSkin,name,path\r\n7,,Road07,P/Road07\r\n",
+        "Data/Config/Level/ObjectConfig/MaterialConfig.csv", "Id,path\r\n4,M/Snow\r\n",
+        "Data/Config/Level/ObjectConfig/SceneryConfig.csv", "Id,name,path\r\n9,Rock01,P/Rock01\r\n",
+        "Data/Config/Level/EnvironmentBackgroundConfig/EnvironmentBackgroundConfig.csv", "Id,name,path,usefog,fogcolor\r\n3,Snow,P/Snow,1,0*0*255\r\n");
+    }
+
+    [Fact]
+    public void GroupTablesRefreshFromTheirChangedFiles()
+    {
+        Assert.Equal(2, ItemGroupData.Instance.GetContentList(1).Count);
+        Assert.Equal(2, SceneryGroupData.Instance.GetContentList(1).Count);
+        Assert.Equal(2, RoadGroupData.Instance.GetContentList(1).Count);
+        WithTables(() => InCulture("de-DE", () =>
+        {
+            ItemGroupData.Instance.RefreshData();
+            SceneryGroupData.Instance.RefreshData();
+            RoadGroupData.Instance.RefreshData();
+            Assert.Equal(new Vector3(2.5f, 0, 0), Assert.Single(ItemGroupData.Instance.GetContentList(1)).pos);
+            Assert.Equal(new Vector3(0, 0.5f, 0), Assert.Single(SceneryGroupData.Instance.GetContentList(1)).pos);
+            Assert.Equal(new Vector3(1.5f, 0, 0), Assert.Single(RoadGroupData.Instance.GetContentList(1)).pos);
+        }),
+        "Data/Config/Level/ItemGroupConfig/ItemGroupConfig.csv", "Id,Content\r\n1,3^2.5*0*0^0*0*0*1\r\n",
+        "Data/Config/Level/SceneryGroupConfig/SceneryGroupConfig.csv", "Id,Content\r\n1,2^0*0.5*0^0*0*0*1\r\n",
+        "Data/Config/Level/RoadGroupConfig/RoadGroupConfig.csv", "Id,Content\r\n1,1^1.5*0*0^0*0*0*1\r\n");
+        ItemGroupData.Instance.RefreshData();
+        SceneryGroupData.Instance.RefreshData();
+        RoadGroupData.Instance.RefreshData();
+        Assert.Equal(2, ItemGroupData.Instance.GetContentList(1).Count);
+    }
+
+    /// <summary>
+    /// Runs body while the tables at the given Resources paths (path, text, path, text ...) hold the given text, then puts the shipped files back.
+    /// </summary>
+    private static void WithTables(Action body, params string[] pathsAndTexts)
+    {
+        var shipped = new Dictionary<string, byte[]>();
+        for (int i = 0; i < pathsAndTexts.Length; i += 2)
+        {
+            string file = Path.Combine(Application.dataPath, "Resources", pathsAndTexts[i]);
+            shipped[file] = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            File.WriteAllText(file, pathsAndTexts[i + 1]);
+        }
+        Player.Reset();
+        try { body(); }
+        finally
+        {
+            foreach (var pair in shipped)
+                if (pair.Value == null) File.Delete(pair.Key); else File.WriteAllBytes(pair.Key, pair.Value);
+            Player.Reset();
+        }
+    }
+
+    private static void InCulture(string name, Action body)
+    {
+        CultureInfo saved = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo(name);
+        try { body(); }
+        finally { CultureInfo.CurrentCulture = saved; }
     }
 
     [Fact]
@@ -84,18 +162,24 @@ public class DataTests : EngineTest
         string path = Path.Combine(Application.persistentDataPath, "rows.xml");
         var rows = new List<SavedRow>
         {
-            new SavedRow { id = 4, name = "a", stars = new List<int> { 1, 2 }, props = new Dictionary<int, int> { { 20004, 5 }, { 20005, 1 } } },
+            new SavedRow { id = 4, name = "a<b> & \"c\"", stars = new List<int> { 1, 2 }, props = new Dictionary<int, int> { { 20004, 5 }, { 20005, 1 } } },
             new SavedRow { id = 9, name = "b", stars = new List<int>(), props = new Dictionary<int, int>() },
         };
         XMLUtil.SaveXMLList(path, rows);
 
         Dictionary<int, SavedRow> loaded = XMLUtil.LoadXML<SavedRow>(path, true);
         Assert.Equal(new[] { 4, 9 }, loaded.Keys);
-        Assert.Equal("a", loaded[4].name);
+        Assert.Equal(rows[0].name, loaded[4].name);
         Assert.Equal(new List<int> { 1, 2 }, loaded[4].stars);
         Assert.Equal(5, loaded[4].props[20004]);
         Assert.Empty(loaded[9].props);
         Assert.Empty(XMLUtil.LoadXML<SavedRow>(path + ".missing"));
+
+        XMLUtil.SavePublicXMLList(path, rows);
+        Assert.Equal(rows[0].name, XDocument.Load(path).Root.Element("item").Attribute("name").Value);
+        File.WriteAllText(path, "<root><record><id>1</id>");
+        Assert.Empty(XMLUtil.LoadXML<SavedRow>(path, true));
+        Assert.True(Logged("LoadXML SavedRow"));
     }
 
     [Theory]
@@ -132,6 +216,14 @@ public class DataTests : EngineTest
         Assert.Equal(new List<int> { 1, 2 }, table.pIDList);
         Assert.Equal("Tree01", table.Get("name", 1));
         Assert.Equal(string.Empty, table.Get("name", 7));
+
+        WithTables(() =>
+        {
+            table = new CsvTable("Data/Config/Level/ObjectConfig/Rows.csv");
+            Assert.Equal(3, table.GetDataRow());
+            Assert.Equal(new List<int> { 1, 5, 7 }, table.pIDList);
+            Assert.Equal("c", table.Get("name", 7));
+        }, "Data/Config/Level/ObjectConfig/Rows.csv", "Id,name\r\n1,a\r\n\r\nId,name\r\n\r\n5,b\r\n7,c\r\n");
     }
 
     private class CsvTable : IData
@@ -150,7 +242,7 @@ public class DataTests : EngineTest
     [Fact]
     public void GlobalTunablesComeFromTheirRowsByExactName()
     {
-        GameCommand.GetDLGameGlobalData();
+        InCulture("de-DE", GameCommand.GetDLGameGlobalData);
         DLGameGlobalData data = SingletonNoMono<DLGameGlobalData>.Instance;
 
         Assert.Equal(3.5f, data.rebornUISliderTime);

@@ -49,15 +49,15 @@ public class DLActiviyExplicationPanel : UIBoxBase
         ContextTxt.SetText(ConfigDataT<DLActivityData>.dataMap[index].explanation);
         if (index == 2)
         {
-            string str = "已搜集话费：" + DataCenter.Instance.PlayerData.DLPropDataInfo[20013] + "/" + SingletonNoMono<DLGameGlobalData>.Instance.maxRMBtoexchange + "元";
+            string str = "已搜集话费：" + DataCenter.Instance.PlayerData.DLPropDataInfo[(int)EnumDataDef.DLPropDataName.ownPhoneBill] + "/" + SingletonNoMono<DLGameGlobalData>.Instance.maxRMBtoexchange + "元";
             ContextTxtEx1.SetText(str);
         }
         else if (index == 3)
         {
-            string str = "已搜集话费：" + DataCenter.Instance.PlayerData.DLPropDataInfo[20013] + "/" + SingletonNoMono<DLGameGlobalData>.Instance.maxRMBtoexchange + "元";
+            string str = "已搜集话费：" + DataCenter.Instance.PlayerData.DLPropDataInfo[(int)EnumDataDef.DLPropDataName.ownPhoneBill] + "/" + SingletonNoMono<DLGameGlobalData>.Instance.maxRMBtoexchange + "元";
             // The totem count is shown against maxRMBtoexchange, the same maximum the phone-credit
             // line uses.
-            string str1 = "已搜集图腾：" + DataCenter.Instance.PlayerData.DLPropDataInfo[20009] + "/" + SingletonNoMono<DLGameGlobalData>.Instance.maxRMBtoexchange + "个";
+            string str1 = "已搜集图腾：" + DataCenter.Instance.PlayerData.DLPropDataInfo[(int)EnumDataDef.DLPropDataName.ownTotem] + "/" + SingletonNoMono<DLGameGlobalData>.Instance.maxRMBtoexchange + "个";
             ContextTxtEx1.SetText(str);
             ContextTxtEx2.SetText(str1);
         }

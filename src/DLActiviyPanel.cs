@@ -166,7 +166,7 @@ public class DLActiviyPanel : UIBoxBase
             GoodsItemList.Add(goods);
         }
 
-        Act02_EggNum.SetText(DataCenter.Instance.PlayerData.DLPropDataInfo[20015].ToString());
+        Act02_EggNum.SetText(DataCenter.Instance.PlayerData.DLPropDataInfo[(int)EnumDataDef.DLPropDataName.ownEgg].ToString());
 
         if (tempData.ActivityIndexControl(4))
         {
@@ -236,7 +236,7 @@ public class DLActiviyPanel : UIBoxBase
                     }
                     else
                     {
-                        if (pd.MinusProp(20005, SingletonNoMono<DLGameGlobalData>.Instance.dl1ActivityDiamond) == true)
+                        if (pd.MinusProp((int)EnumDataDef.DLPropDataName.owndiamond, SingletonNoMono<DLGameGlobalData>.Instance.dl1ActivityDiamond) == true)
                         {
                             Act01_PointerRotationStart();
                         }
@@ -795,11 +795,11 @@ public class DLActiviyPanel : UIBoxBase
 
         if (go.name.Equals("AddEgg"))
         {
-            tempData.AllAdd(20015, 10);
+            tempData.AllAdd((int)EnumDataDef.DLPropDataName.ownEgg, 10);
         }
         else if (go.name.Equals("MinusEgg"))
         {
-            tempData.MinusProp(20015, 1);
+            tempData.MinusProp((int)EnumDataDef.DLPropDataName.ownEgg, 1);
         }
     }
     #endregion
@@ -816,7 +816,7 @@ public class DLActiviyPanel : UIBoxBase
 
         if (_type != 0)
         {
-            if (pd.DLPropDataInfo[20015] >= ConfigDataT<DL2ActivityData>.dataMap[ItemID].needEgg)
+            if (pd.DLPropDataInfo[(int)EnumDataDef.DLPropDataName.ownEgg] >= ConfigDataT<DL2ActivityData>.dataMap[ItemID].needEgg)
             {
                 DLContactPanel conPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<DLContactPanel>(null);
                 int key = UIManager.Instance.DictionFirstKey(ConfigDataT<DL2ActivityData>.dataMap[ItemID].getItem);
@@ -826,7 +826,7 @@ public class DLActiviyPanel : UIBoxBase
                     {
                         //兑换成功写入
                         pd.DL2ActivityInfoData[ItemID] = 1;
-                        pd.MinusProp(20015, ConfigDataT<DL2ActivityData>.dataMap[ItemID].needEgg);
+                        pd.MinusProp((int)EnumDataDef.DLPropDataName.ownEgg, ConfigDataT<DL2ActivityData>.dataMap[ItemID].needEgg);
 
                         foreach (GoodsItem item in GoodsItemList)
                         {
@@ -851,10 +851,10 @@ public class DLActiviyPanel : UIBoxBase
         }
         else
         {
-            if (pd.DLPropDataInfo[20015] >= ConfigDataT<DL2ActivityData>.dataMap[ItemID].needEgg)
+            if (pd.DLPropDataInfo[(int)EnumDataDef.DLPropDataName.ownEgg] >= ConfigDataT<DL2ActivityData>.dataMap[ItemID].needEgg)
             {
                 //兑换成功写入
-                pd.MinusProp(20015, ConfigDataT<DL2ActivityData>.dataMap[ItemID].needEgg);
+                pd.MinusProp((int)EnumDataDef.DLPropDataName.ownEgg, ConfigDataT<DL2ActivityData>.dataMap[ItemID].needEgg);
                 Dictionary<int, int> _dict = new Dictionary<int, int>();
 
                 _dict = ConfigDataT<DL2ActivityData>.dataMap[ItemID].getItem;
@@ -934,6 +934,6 @@ public class DLActiviyPanel : UIBoxBase
 
     private void Prop_BindingWatcher(object param)
     {
-        Act02_EggNum.SetText(DataCenter.Instance.PlayerData.DLPropDataInfo[20015].ToString());
+        Act02_EggNum.SetText(DataCenter.Instance.PlayerData.DLPropDataInfo[(int)EnumDataDef.DLPropDataName.ownEgg].ToString());
     }
 }

@@ -511,7 +511,7 @@ public class DLActiviyPanel : UIBoxBase
         yield return new WaitForSeconds(_time);
 
         DLContactPanel conPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<DLContactPanel>(null);
-        conPanel.Setdata(keyValue.Key, null, 1);
+        conPanel.Setdata(keyValue.Key, null, (int)EnumDataDef.Activit.RoundZhuanPan);
 
         if (conPanel != null)
         {
@@ -836,7 +836,7 @@ public class DLActiviyPanel : UIBoxBase
                             }
                         }
                     }
-                }, 2);
+                }, (int)EnumDataDef.Activit.SummerActivity);
                 if (conPanel != null)
                 {
                     conPanel.Show();
@@ -899,7 +899,7 @@ public class DLActiviyPanel : UIBoxBase
         {
 
             DLContactPanel conPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<DLContactPanel>(null);
-            conPanel.Setdata(keyValue.Key, null, 3);
+            conPanel.Setdata(keyValue.Key, null, (int)EnumDataDef.Activit.ExChange);
 
             if (conPanel != null)
             {

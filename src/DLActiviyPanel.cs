@@ -452,7 +452,7 @@ public class DLActiviyPanel : UIBoxBase
         if (Act01_PointerRotation != null)
         {
             isInAction = true;
-            int _conut = 12;
+            int _conut = dl1ActivityNumNatural;
             int _index = PlateActivityRandom();
             Debug.LogError("waitUniy=" + _index);
             Dl1Activity_index = _index;

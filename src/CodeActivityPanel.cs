@@ -151,7 +151,7 @@ public class CodeActivityPanel : UIBoxBase
         // The tip always uses UILanguage.ExchangeError; the text passed in is not used.
         TipData data = new TipData(EnumDataDef.TipType.Confirm, UILanguage.ExchangeError, null);
 
-        DLTipPanel msgPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<DLTipPanel>((object)data, null);
+        DLTipPanel msgPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<DLTipPanel>(data, null);
         msgPanel.Show();
     }
 }

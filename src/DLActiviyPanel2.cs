@@ -89,7 +89,7 @@ public class DLActiviyPanel2 : UIBoxBase {
     /// </summary>
     private void  OnItemClickGoods(int ItemID) {
         Hide();
-        DLActiviyExplicationPanel panel  = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<DLActiviyExplicationPanel>(null, null as UIBoxBase);
+        DLActiviyExplicationPanel panel  = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<DLActiviyExplicationPanel>(null, null);
         panel.setparam(ItemID);
         if (null!=panel){
             panel.Show(); 

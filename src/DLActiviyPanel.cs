@@ -204,8 +204,7 @@ public class DLActiviyPanel : UIBoxBase
 
     public override void SetStateData(object data, UIBoxBase box = null)
     {
-        EnumDataDef.DLActivityPage inputData = (EnumDataDef.DLActivityPage)((int)data);
-        onShowPage = inputData;
+        onShowPage = (EnumDataDef.DLActivityPage)((int)data);
     }
 
     protected override void OnHide()

@@ -123,10 +123,9 @@ public class DLContactPanel : UIBoxBase {
     public void Setdata(int index,Action<bool> _saction = null,int _activityId = 0)
     {
         Activit_IndexID = _activityId;
-        int propIndex = index;
         inputPhone.text = string.Empty;
-        InfoTxt.SetText("恭喜在活动中获得" + ConfigDataT<DLPropData>.dataMap[propIndex].tips + "奖品!");
+        InfoTxt.SetText("恭喜在活动中获得" + ConfigDataT<DLPropData>.dataMap[index].tips + "奖品!");
         saction = _saction;
-        this.propImg.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(string.Format(CommonImagesPath, propIndex)));
+        this.propImg.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(string.Format(CommonImagesPath, index)));
     }
 }

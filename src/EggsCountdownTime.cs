@@ -47,8 +47,7 @@ public class EggsCountdownTime : SystemBase
         System.TimeSpan ts = System.DateTime.Now - _player.EggTime;
         Egg_Time = (int)ts.TotalSeconds;
 
-        int timerOutIndex = 0;
-        return timerOutIndex;
+        return 0;
     }
 
 

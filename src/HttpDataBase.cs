@@ -30,8 +30,7 @@ public abstract class HttpDataBase
     {
         try
         {
-            byte[] m = System.Text.Encoding.UTF8.GetBytes(ToJson());
-            return m;
+            return System.Text.Encoding.UTF8.GetBytes(ToJson());
 
         }
         catch(Exception e)
@@ -63,8 +62,7 @@ public abstract class HttpDataBase
     {
         try
         {
-            string m = System.Text.Encoding.UTF8.GetString(data);
-            return ToObject<T>(m);
+            return ToObject<T>(System.Text.Encoding.UTF8.GetString(data));
         }
         catch(Exception e)
         {

@@ -33,11 +33,9 @@ public class UnusePanel : UIBoxBase
 
     void ButtonClick(GameObject go)
     {
-        string name = go.name;
-
         // Only the back button is bound, yet the name check keeps other buttons from closing the
         // panel.
-        if (name.Equals("BackBtn"))
+        if (go.name.Equals("BackBtn"))
         {
             Hide();
         }

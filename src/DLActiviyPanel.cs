@@ -477,9 +477,7 @@ public class DLActiviyPanel : UIBoxBase
             {
                 PlayerData tempData = DataCenter.Instance.PlayerData;
 
-                Dictionary<int, int> _dict = new Dictionary<int, int>();
-
-                _dict = ConfigDataT<DL1ActivityData>.dataMap[Dl1Activity_index + 1].getItem;
+                Dictionary<int, int> _dict = ConfigDataT<DL1ActivityData>.dataMap[Dl1Activity_index + 1].getItem;
 
                 KeyValuePair<int, int> keyValue = UIManager.Instance.Dict_KeyValue(_dict, 1);
 
@@ -854,9 +852,7 @@ public class DLActiviyPanel : UIBoxBase
             {
                 //兑换成功写入
                 pd.MinusProp((int)EnumDataDef.DLPropDataName.ownEgg, ConfigDataT<DL2ActivityData>.dataMap[ItemID].needEgg);
-                Dictionary<int, int> _dict = new Dictionary<int, int>();
-
-                _dict = ConfigDataT<DL2ActivityData>.dataMap[ItemID].getItem;
+                Dictionary<int, int> _dict = ConfigDataT<DL2ActivityData>.dataMap[ItemID].getItem;
                 foreach (KeyValuePair<int, int> entry in _dict)
                 {
                     pd.AllAdd(entry.Key, entry.Value);

@@ -71,17 +71,17 @@ public class DLContactPanel : UIBoxBase {
             MonoSingleton<ActivityOnlineCtl>.Instance.ServerContextInfo(inputPhone.text,"","");
             // Picks the server action for the event id set in Setdata. An id matching no known
             // event leaves this empty.
-            string ProLoct =string.Empty;
+            string activityType =string.Empty;
             if ( Activit_IndexID == (int)EnumDataDef.Activit.GoldenEgg){
-               ProLoct =  MonoSingleton<ActivityOnlineCtl>.Instance.GoldenEgg;
+               activityType =  MonoSingleton<ActivityOnlineCtl>.Instance.GoldenEgg;
             }else if ( Activit_IndexID == (int)EnumDataDef.Activit.RoundZhuanPan){
-               ProLoct = MonoSingleton<ActivityOnlineCtl>.Instance.RoundZhuanPan;
+               activityType = MonoSingleton<ActivityOnlineCtl>.Instance.RoundZhuanPan;
             }else if ( Activit_IndexID == (int)EnumDataDef.Activit.SummerActivity){
-               ProLoct = MonoSingleton<ActivityOnlineCtl>.Instance.SummerActivity;
+               activityType = MonoSingleton<ActivityOnlineCtl>.Instance.SummerActivity;
             }else if ( Activit_IndexID == (int)EnumDataDef.Activit.ExChange){
-               ProLoct = MonoSingleton<ActivityOnlineCtl>.Instance.ExChange;
+               activityType = MonoSingleton<ActivityOnlineCtl>.Instance.ExChange;
             }
-            MonoSingleton<ActivityOnlineCtl>.Instance.ServerAction(ProLoct,
+            MonoSingleton<ActivityOnlineCtl>.Instance.ServerAction(activityType,
             (flag) =>
             {
                 // Runs whether the request succeeds or fails, so the user can retry after an

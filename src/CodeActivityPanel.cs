@@ -96,9 +96,9 @@ public class CodeActivityPanel : UIBoxBase
             {
                 // Reads the visible Text child rather than the InputField, so the echoed value is
                 // whatever that label currently displays.
-                string XInt = (AExchangeInputText.text).ToString();
+                string inputText = (AExchangeInputText.text).ToString();
 
-                AExchangeTxt.SetText((XInt));
+                AExchangeTxt.SetText((inputText));
 
                 // Reads the result stored from an earlier exchange, not the text just entered, so
                 // a tip shown on this click reflects the previous attempt.
@@ -146,7 +146,7 @@ public class CodeActivityPanel : UIBoxBase
     {
     }
 
-    void TipDataShow(string xString)
+    void TipDataShow(string message)
     {
         // The tip always uses UILanguage.ExchangeError; the text passed in is not used.
         TipData data = new TipData(EnumDataDef.TipType.Confirm, UILanguage.ExchangeError, null);

@@ -12,7 +12,7 @@ public class DLActiviyPanel2 : UIBoxBase {
     /// </summary>
     private class GoodsItem : UIElement {
 
-        private const string CommonImagesPath = "Image/DLActiviyPanel/{0}";
+        private const string ActivityImagesPath = "Image/DLActiviyPanel/{0}";
         private int id ;
         public delegate void GoodsDelegate(int GooodsId);
         public GoodsDelegate OnItemClickGoods;
@@ -43,8 +43,8 @@ public class DLActiviyPanel2 : UIBoxBase {
         /// </summary>
         public void SetUI(int goodsId) {
             id = goodsId;
-            Content.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(string.Format(CommonImagesPath, ConfigDataT<DLActivityData>.dataMap[id].content)));
-            HeadImg.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(string.Format(CommonImagesPath, ConfigDataT<DLActivityData>.dataMap[id].headImg)));
+            Content.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(string.Format(ActivityImagesPath, ConfigDataT<DLActivityData>.dataMap[id].content)));
+            HeadImg.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(string.Format(ActivityImagesPath, ConfigDataT<DLActivityData>.dataMap[id].headImg)));
         }
     }
 

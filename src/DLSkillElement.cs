@@ -31,15 +31,15 @@ public class DLSkillElement : UIButton
 
 		// CD BIND
 		CDImg = transform.Find ("CD_Img");
-		CDTxt = (Text)CDImg.Find("CD_Txt").GetComponent<Text>();
+		CDTxt = CDImg.Find("CD_Txt").GetComponent<Text>();
 
 		// ConsumeBIND
 		ConsumeImg = transform.Find ("ConsumeImg");
-		NumConsumeCount = (Text)ConsumeImg.Find("NumConsumeCount").GetComponent<Text>();
+		NumConsumeCount = ConsumeImg.Find("NumConsumeCount").GetComponent<Text>();
 		
 		// PropBIND
 		PropCountImg = transform.Find ("PropCountImg");
-		PropCount = (Text)PropCountImg.Find ("PropCount").GetComponent<Text>();
+		PropCount = PropCountImg.Find ("PropCount").GetComponent<Text>();
         PropNum = GetElement<UIText>("PropNum");
 		
 		OnBindEventClick (ButtonClick);

@@ -39,7 +39,7 @@ public class MiscUIAnimation
  
          if (null != InputPrefabRes)
          {
-            bounsObj = Object.Instantiate(InputPrefabRes.pPrefab) as GameObject;
+            bounsObj = Object.Instantiate(InputPrefabRes.pPrefab);
             bounsObj.name = "BounsOB";
             bounsObj.SetActive(true);
             InputPrefabRes.Destroy();
@@ -75,7 +75,7 @@ public class MiscUIAnimation
 
         if (null != InputPrefabRes)
         {
-            bounsObj = Object.Instantiate(InputPrefabRes.pPrefab) as GameObject;
+            bounsObj = Object.Instantiate(InputPrefabRes.pPrefab);
             bounsObj.name = "ObScore";
             bounsObj.SetActive(true);
             InputPrefabRes.Destroy();
@@ -107,7 +107,7 @@ public class MiscUIAnimation
 
         if (null != InputPrefabRes)
         {
-            obscore = Object.Instantiate(InputPrefabRes.pPrefab) as GameObject;
+            obscore = Object.Instantiate(InputPrefabRes.pPrefab);
             obscore.name = bname;
             obscore.SetActive(true);
             InputPrefabRes.Destroy();
@@ -146,7 +146,7 @@ public class MiscUIAnimation
 
         if (null != InputPrefabRes)
         {
-            obscore = Object.Instantiate(InputPrefabRes.pPrefab) as GameObject;
+            obscore = Object.Instantiate(InputPrefabRes.pPrefab);
             obscore.name = bname;
             obscore.SetActive(true);
             InputPrefabRes.Destroy();

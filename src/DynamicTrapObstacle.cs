@@ -40,7 +40,7 @@ public abstract class DynamicTrapObstacle : TrapStabObsBase
         // No running role means no trigger this frame; the check repeats next update.
         if (null == role)
             return;
-        var dis = Misc.Abs((transform.position - role.GetPos()).z);
+        var dis = Mathf.Abs((transform.position - role.GetPos()).z);
         if (dis <= mTriggerDistance)
             mStartMove = true;
     }

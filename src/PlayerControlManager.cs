@@ -110,7 +110,7 @@ public class PlayerControlManager : SystemBase
 
                 // Down is checked first and needs mostly vertical downward movement. It uses the
                 // horizontal threshold, e.g. 75 pixels, rather than the vertical one.
-                if (deltaMousePosY < 0f && Misc.Abs(deltaMousePosX) < Misc.Abs(deltaMousePosY))//down
+                if (deltaMousePosY < 0f && Mathf.Abs(deltaMousePosX) < Mathf.Abs(deltaMousePosY))//down
                 {
                     if (deltaMousePosY < -fFingerMoveHorizThreshold)
                     {
@@ -119,7 +119,7 @@ public class PlayerControlManager : SystemBase
                         NotifyGestureType();
                     }
                 }
-                else if (Misc.Abs(deltaMousePosX)*Screen.height >= Misc.Abs(deltaMousePosY)*Screen.width)//x
+                else if (Mathf.Abs(deltaMousePosX)*Screen.height >= Mathf.Abs(deltaMousePosY)*Screen.width)//x
                 {
                     if ( deltaMousePosX < -fFingerMoveHorizThreshold)//left
                     {
@@ -175,7 +175,7 @@ public class PlayerControlManager : SystemBase
                         float deltaMousePosX = touchObj.position.x - fTouchBeganPosX;
                         float deltaMousePosY = touchObj.position.y - fTouchBeganPosY;
 
-                        if (deltaMousePosY < 0f && Misc.Abs(deltaMousePosX) < Misc.Abs(deltaMousePosY))//down
+                        if (deltaMousePosY < 0f && Mathf.Abs(deltaMousePosX) < Mathf.Abs(deltaMousePosY))//down
                         {
                             if (deltaMousePosY < -fFingerMoveHorizThreshold)
                             {
@@ -184,7 +184,7 @@ public class PlayerControlManager : SystemBase
                                 NotifyGestureType();
                             }
                         }
-                        else if (Misc.Abs(deltaMousePosX) >= Misc.Abs(deltaMousePosY))//x
+                        else if (Mathf.Abs(deltaMousePosX) >= Mathf.Abs(deltaMousePosY))//x
                         {
                             if ( deltaMousePosX < -fFingerMoveHorizThreshold)//left
                             {

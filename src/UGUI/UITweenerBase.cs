@@ -72,7 +72,7 @@ namespace UGUI
 					// is kept, so changing duration mid-reverse stays in reverse. Example:
 					// duration 0.5 gives 2 per second; duration 0 or negative gives 1000,
 					// finishing in one frame.
-					mAmountPerDelta = Misc.Abs ((duration > 0f) ? 1f / duration : 1000f) * Mathf.Sign (mAmountPerDelta);
+					mAmountPerDelta = Mathf.Abs ((duration > 0f) ? 1f / duration : 1000f) * Mathf.Sign (mAmountPerDelta);
 				}
 				return mAmountPerDelta;
 			}
@@ -286,7 +286,7 @@ namespace UGUI
                         // back keeping the sign, so the midpoint stays at 0.5.
                         val = val * 2f - 1f;
                         float sign = Mathf.Sign(val);
-                        val = 1f - Misc.Abs(val);
+                        val = 1f - Mathf.Abs(val);
                         val = 1f - val * val;
                         val = sign * val * 0.5f + 0.5f;
                     }
@@ -447,7 +447,7 @@ namespace UGUI
         {
             // Only the sign changes; amountPerDelta still refreshes the magnitude from duration
             // first.
-            mAmountPerDelta = Misc.Abs(amountPerDelta);
+            mAmountPerDelta = Mathf.Abs(amountPerDelta);
             if (!forward) mAmountPerDelta = -mAmountPerDelta;
             enabled = true;
 
@@ -482,7 +482,7 @@ namespace UGUI
             }
             else
             {
-                mAmountPerDelta = Misc.Abs(amountPerDelta);
+                mAmountPerDelta = Mathf.Abs(amountPerDelta);
             }
             enabled = true;
         }
@@ -528,7 +528,7 @@ namespace UGUI
             comp.duration = duration;
             comp.mFactor = 0f;
             // Forces forward play; the magnitude comes from the new duration set just above.
-            comp.mAmountPerDelta = Misc.Abs(comp.amountPerDelta);
+            comp.mAmountPerDelta = Mathf.Abs(comp.amountPerDelta);
             comp.style = Style.Once;
             comp.withoutCurve = false;
             // Restores the default 0-to-1 curve so a curve left by an earlier use is not applied
@@ -576,7 +576,7 @@ namespace UGUI
             comp.mStarted = false;
             comp.duration = duration;
             comp.mFactor = 0f;
-            comp.mAmountPerDelta = Misc.Abs(comp.amountPerDelta);
+            comp.mAmountPerDelta = Mathf.Abs(comp.amountPerDelta);
             comp.style = Style.Once;
             comp.withoutCurve = false;
             // The given curve is used as is; null makes Sample skip curve mapping.

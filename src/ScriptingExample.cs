@@ -34,9 +34,9 @@ public class ScriptingExample : MonoBehaviour
 
         // The thread component lives on a child object, so it goes away when this object is
         // destroyed.
-        GameObject number = new GameObject("New Thread");
-        _thread = number.AddComponent<TinyPngThread>();
-        number.transform.parent = this.transform;
+        GameObject threadObject = new GameObject("New Thread");
+        _thread = threadObject.AddComponent<TinyPngThread>();
+        threadObject.transform.parent = this.transform;
     }
 
     //Each frame update when running the app

@@ -49,11 +49,11 @@ public class MiscUIAnimation
             bounsObj.transform.localScale = Vector3.one;
             bounsObj.transform.localPosition = Vector3.zero;
             bounsObj.transform.localRotation = Quaternion.identity;
-             Transform BounsChimedText = bounsObj.transform.Find("BounsChild/BounsTxt");
+             Transform BounsText = bounsObj.transform.Find("BounsChild/BounsTxt");
             // Without the BounsChild tween the lifetime stays at the 1 second default. With it,
             // the object is destroyed when the tween's duration ends.
-            if (BounsChimedText) {
-            BounsChimedText.GetComponent<Text>().text = "+" + score.ToString();
+            if (BounsText) {
+            BounsText.GetComponent<Text>().text = "+" + score.ToString();
             UITweenPosition u2 = bounsObj.transform.Find("BounsChild").GetComponent<UITweenPosition>();
             if (u2) {
             EffectTime = u2.duration;
@@ -81,11 +81,11 @@ public class MiscUIAnimation
             InputPrefabRes.Destroy();
             // Not parented; only the world position of tf is copied.
             bounsObj.transform.position = tf.position;
-            Transform BounsChimedText = bounsObj.transform.Find("GameScore");
-            if (BounsChimedText)
+            Transform BounsText = bounsObj.transform.Find("GameScore");
+            if (BounsText)
             {
-                BounsChimedText.GetComponent<Text>().text = "+" + score.ToString();
-                UITweenPosition u2 = BounsChimedText.GetComponent<UITweenPosition>();
+                BounsText.GetComponent<Text>().text = "+" + score.ToString();
+                UITweenPosition u2 = BounsText.GetComponent<UITweenPosition>();
                 if (u2)
                 {
                     EffectTime = u2.duration;

@@ -43,10 +43,10 @@ namespace UGUI
             {
                 // value is a struct copy; ignored axes are restored from the current scale before
                 // it is written.
-                Vector3 tStd = cachedTransform.localScale;
-                if ((ignore & EIgnore.X) > 0) value.x = tStd.x;
-                if ((ignore & EIgnore.Y) > 0) value.y = tStd.y;
-                if ((ignore & EIgnore.Z) > 0) value.z = tStd.z;
+                Vector3 scale = cachedTransform.localScale;
+                if ((ignore & EIgnore.X) > 0) value.x = scale.x;
+                if ((ignore & EIgnore.Y) > 0) value.y = scale.y;
+                if ((ignore & EIgnore.Z) > 0) value.z = scale.z;
                 cachedTransform.localScale = value;
             }
         }

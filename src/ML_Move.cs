@@ -65,12 +65,12 @@ public class ML_Move : ObstacleLogic
         base.OnLogicDestroy();
         if (NormalMaterial != null)
         {
-            (NormalMaterial as ResMaterial).Destroy();
+            NormalMaterial.Destroy();
         }
 
         if (InjuryMaterial != null)
         {
-            (InjuryMaterial as ResMaterial).Destroy();
+            InjuryMaterial.Destroy();
         }
         NormalMaterial = null;
         InjuryMaterial = null;

@@ -65,12 +65,12 @@ public class ML_Noob : ObstacleLogic
         base.OnLogicDestroy();
         if(NormalMaterial != null)
         {
-            (NormalMaterial as ResMaterial).Destroy();
+            NormalMaterial.Destroy();
         }
 
         if (InjuryMaterial != null)
         {
-            (InjuryMaterial as ResMaterial).Destroy();
+            InjuryMaterial.Destroy();
         }
         NormalMaterial = null;
         InjuryMaterial = null;

@@ -81,17 +81,17 @@ public class ML_TriggerMove : ObstacleLogic
         base.OnLogicDestroy();
         if (NormalMaterial != null)
         {
-            (NormalMaterial as ResMaterial).Destroy();
+            NormalMaterial.Destroy();
         }
 
         if (WalkMaterial != null)
         {
-            (WalkMaterial as ResMaterial).Destroy();
+            WalkMaterial.Destroy();
         }
 
         if (InjuryMaterial != null)
         {
-            (InjuryMaterial as ResMaterial).Destroy();
+            InjuryMaterial.Destroy();
         }
         NormalMaterial = null;
         WalkMaterial = null;

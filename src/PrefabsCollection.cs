@@ -24,8 +24,7 @@ public class PrefabsCollection : MonoBehaviour
             {
                 if (itemPrefabs[i].name == name)
                 {
-                    Transform t = GameObject.Instantiate(itemPrefabs[i]) as Transform;
-                    return t;
+                    return GameObject.Instantiate(itemPrefabs[i]);
                 }
             }
             catch
@@ -48,8 +47,7 @@ public class PrefabsCollection : MonoBehaviour
         {
             if (roadprefabs[i].name == name)
             {
-                Transform t = GameObject.Instantiate(roadprefabs[i]) as Transform;
-                return t;
+                return GameObject.Instantiate(roadprefabs[i]);
             }
         }
         return null;

@@ -32,7 +32,7 @@ public class GuidStep17Close4thPass : GuideBase
         // Both the role data and the current role id are reset together, then the handle is
         // written back to DataCenter.
         roleHandle.ReInitRole(3101);		//重置超枪
-		roleHandle.curRoleID = 1101;
+		roleHandle.curRoleID = RoleDataHandle.DEFAULT_ROLE_ID;
 
 		DataCenter.Instance.RoleDataHandle = roleHandle;
     }

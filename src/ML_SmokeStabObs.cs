@@ -39,7 +39,7 @@ public class ML_SmokeStabObs : ObstacleLogic
                     {
                         mColliderObj.gameObject.SetActive(false);
                     }
-                    ScreenEffectManager.Instance.CreateScreenEffect(10001);
+                    ScreenEffectManager.Instance.CreateScreenEffect((uint)EScreenEffectType.Smoke);
                     mStabState = EStabState.End;
                     break;
             }

@@ -50,15 +50,15 @@ public class BossManager
         {
             //将boss挂在Root下
             transBoss.parent = null;
-            MonsterBoss _mBoss = transBoss.GetComponent<MonsterBoss>();
-            if (null != _mBoss)
+            MonsterBoss boss = transBoss.GetComponent<MonsterBoss>();
+            if (null != boss)
             {
-                _mBoss.SetBossData(bossData);
-                _mBoss.Init();
+                boss.SetBossData(bossData);
+                boss.Init();
 
                 // Stored only once SetBossData and Init have run, so Release never despawns a boss
                 // that was left half set up.
-                mBoss = _mBoss;
+                mBoss = boss;
             }
         }
     }

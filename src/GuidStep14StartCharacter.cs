@@ -50,8 +50,8 @@ public class GuidStep14StartCharacter : GuideBase
             return;
         }
 
-        GuidePanel panel1 = ShowPanel<GuidePanel>();
-        panel1.StartStep14(Switch.gameObject);
+        GuidePanel panel = ShowPanel<GuidePanel>();
+        panel.StartStep14(Switch.gameObject);
 
         // '=' replaces any handler already on Switch, so only this step reacts to it.
         EventTriggerListener.Get(Switch.gameObject).onClick = OnClickSwitch;
@@ -73,8 +73,8 @@ public class GuidStep14StartCharacter : GuideBase
 
     private void StartUseRole(GameObject go)
     {
-        GuidePanel panel2 = ShowPanel<GuidePanel>();
-        panel2.Step14Switched(go, UseRoleBtn.gameObject);
+        GuidePanel panel = ShowPanel<GuidePanel>();
+        panel.Step14Switched(go, UseRoleBtn.gameObject);
 
         // '=' overwrites whatever was bound to UseRoleBtn. It is removed again in OnClickUseRole,
         // so the button is live only during this prompt.

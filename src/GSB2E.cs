@@ -19,7 +19,7 @@ public class GSB2E : GameState {
     protected override void OnActivity() {
         base.OnActivity();
 
-        ScreenEffectManager.Instance.CreateScreenEffect(10004);
+        ScreenEffectManager.Instance.CreateScreenEffect((uint)EScreenEffectType.G2B);
         GameInterface.Instance.DoCoroutine(SwitchBattle);
     }
 

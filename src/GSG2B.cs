@@ -17,7 +17,7 @@ public class GSG2B : GameState {
 
     protected override void OnActivity() {
         base.OnActivity();
-        ScreenEffectManager.Instance.CreateScreenEffect(10004);
+        ScreenEffectManager.Instance.CreateScreenEffect((uint)EScreenEffectType.G2B);
         GameInterface.Instance.DoCoroutine(SwitchBattle);
     }
 

@@ -32,7 +32,7 @@ public class SceneryCfgUnit
 /// </summary>
 public class SceneryCfgReader : CfgCollector
 {
-    private RoadCfg cfg;
+    private SceneryCfg cfg;
     private List<SceneryCfgUnit> mCfgList;  //所有读取的数据表
 
     public SceneryCfgReader()
@@ -45,7 +45,7 @@ public class SceneryCfgReader : CfgCollector
 
         // This is the nested class below that opens SceneryConfig.csv, not the one in
         // RoadCfgReader.
-        cfg = new RoadCfg();
+        cfg = new SceneryCfg();
 
         mCfgList = new List<SceneryCfgUnit>();
         for (int i = 0; i < cfg.pIDList.Count; ++i)
@@ -92,7 +92,7 @@ public class SceneryCfgReader : CfgCollector
     /// <summary>
     /// 解析SceneryConfig.csv的装饰器
     /// </summary>
-    protected class RoadCfg : IData
+    protected class SceneryCfg : IData
     {
         private class Cfg
         {
@@ -103,7 +103,7 @@ public class SceneryCfgReader : CfgCollector
 
         private const string PATH = "Data/Config/Level/ObjectConfig/SceneryConfig.csv";
 
-        public RoadCfg()
+        public SceneryCfg()
         {
             InitData(PATH);
         }

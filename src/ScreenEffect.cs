@@ -26,7 +26,7 @@ public class ScreenEffect
         set{ mEffectId = value ; }
     }
 
-    public Timer pEffectTime
+    public Timer pEffectTimer
     {
         get{ return mEffectTimer ; }
     }

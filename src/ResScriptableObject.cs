@@ -22,11 +22,11 @@ public class ResScriptableObject : ResObject
 
     public static ResScriptableObject Create( string path )
     {
-        ResScriptableObject mat = new ResScriptableObject() ;
-        mat.pPath = path ;
-        if ( mat.Init() )
+        ResScriptableObject scriptableObj = new ResScriptableObject() ;
+        scriptableObj.pPath = path ;
+        if ( scriptableObj.Init() )
         {
-            return mat ;
+            return scriptableObj ;
         }
         return null ;
     }

@@ -8,38 +8,32 @@ public class ObjectLoader
     /// </summary>
     public static ResGameObject LoadGameObject( string objPath, bool createDefaultInstance = true )
     {
-        var go = ResGameObject.Create( objPath, createDefaultInstance ) ;
-        return go ;
+        return ResGameObject.Create( objPath, createDefaultInstance ) ;
     }
 
     public static ResTexture2D LoadTexture2D( string objPath )
     {
-        var tex2d = ResTexture2D.Create( objPath ) ;
-        return tex2d ;
+        return ResTexture2D.Create( objPath ) ;
     }
 
     public static ResMaterial LoadMaterial( string objPath )
     {
-        var mat = ResMaterial.Create( objPath ) ;
-        return mat ;
+        return ResMaterial.Create( objPath ) ;
     }
 
     public static ResTextAsset LoadTextAsset( string objPath )
     {
-        var resTextAsset = ResTextAsset.Create( objPath ) ;
-        return resTextAsset ;
+        return ResTextAsset.Create( objPath ) ;
     }
 
     public static ResSprite LoadSprite( string objPath )
     {
-        var resSprite = ResSprite.Create( objPath ) ;
-        return resSprite ;
+        return ResSprite.Create( objPath ) ;
     }
 
     public static ResScriptableObject LoadScriptableObject( string objPath )
     {
-        var resScrptableObj = ResScriptableObject.Create( objPath ) ;
-        return resScrptableObj ;
+        return ResScriptableObject.Create( objPath ) ;
     }
 
     /// <summary>

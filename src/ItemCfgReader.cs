@@ -131,23 +131,17 @@ public class ItemCfgReader : CfgCollector
 
         public string GetType(int id)
         {
-            string value = GetProperty(Cfg.TYPE, id);
-
-            return value;
+            return GetProperty(Cfg.TYPE, id);
         }
 
         public string GetName(int id)
         {
-            string value = GetProperty(Cfg.NAME, id);
-
-            return value;
+            return GetProperty(Cfg.NAME, id);
         }
 
         public string GetPath(int id)
         {
-            string value = GetProperty(Cfg.PATH, id);
-
-            return value;
+            return GetProperty(Cfg.PATH, id);
         }
     }
 }

@@ -110,9 +110,7 @@ public class MaterialCfgReader : CfgCollector
 
         public string GetPath(int id)
         {
-            string value = GetProperty(Cfg.PATH, id);
-
-            return value;
+            return GetProperty(Cfg.PATH, id);
         }
     }
 }

@@ -126,23 +126,17 @@ public class RoadCfgReader : CfgCollector
 
         public string GetChangeSkin(int id)
         {
-            string value = GetProperty(Cfg.CHANGE_SKIN, id);
-
-            return value;
+            return GetProperty(Cfg.CHANGE_SKIN, id);
         }
 
         public string GetName(int id)
         {
-            string value = GetProperty(Cfg.NAME, id);
-
-            return value;
+            return GetProperty(Cfg.NAME, id);
         }
 
         public string GetPath(int id)
         {
-            string value = GetProperty(Cfg.PATH, id);
-
-            return value;
+            return GetProperty(Cfg.PATH, id);
         }
     }
 }

@@ -115,16 +115,12 @@ public class SceneryCfgReader : CfgCollector
 
         public string GetName(int id)
         {
-            string value = GetProperty(Cfg.NAME, id);
-
-            return value;
+            return GetProperty(Cfg.NAME, id);
         }
 
         public string GetPath(int id)
         {
-            string value = GetProperty(Cfg.PATH, id);
-
-            return value;
+            return GetProperty(Cfg.PATH, id);
         }
     }
 }

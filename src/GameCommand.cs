@@ -35,7 +35,7 @@ public class GameCommand
             // callers must check before use.
             return null;
         }
-        GameObject instancePrefab = UnityEngine.Object.Instantiate(vPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+        GameObject instancePrefab = UnityEngine.Object.Instantiate(vPrefab, Vector3.zero, Quaternion.identity);
         RectTransform instanceRect = instancePrefab.GetComponent<RectTransform>();
         // Only objects without a RectTransform keep their world position when parented; UI objects
         // keep their local layout.

@@ -23,7 +23,7 @@ public class IData
     {
         DataTable = new Hashtable();
         IDList = new List<int>();
-        TextAsset t = (TextAsset)Resources.Load(fileName, typeof(TextAsset)) as TextAsset;
+        TextAsset t = (TextAsset)Resources.Load(fileName, typeof(TextAsset));
 
         // Splitting on '\r' alone leaves a leading '\n' on every later CRLF row; hence the Trim on
         // the id and the "\n" blank-row test.

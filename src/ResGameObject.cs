@@ -45,7 +45,7 @@ public class ResGameObject : ResObject
                 // null until the caller sets it.
                 if ( mCreateDefaultInstance )
                 {
-                    mGameObject = GameObject.Instantiate(mPrefab) as GameObject ;
+                    mGameObject = GameObject.Instantiate(mPrefab) ;
                     // Gives the instance the prefab's name in place of the default name Unity
                     // assigns to a clone.
                     mGameObject.name = mPrefab.name ;

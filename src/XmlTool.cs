@@ -60,7 +60,7 @@ public class XMLNode : Hashtable
 				obj = n [pathSplit [i]];
 				if (obj is ArrayList) {
 					// A stored list that is not an XMLNodeList makes this cast throw.
-					nl = (XMLNodeList)(obj as ArrayList);
+					nl = (XMLNodeList)obj;
 					isLastList = true;
 					continue;
 				} else {

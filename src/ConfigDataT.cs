@@ -32,9 +32,7 @@ public abstract class ConfigData
 		{
             string fileName = FileNameField.GetValue(null) as string;
 
-            object obj = GameDataControler.Instance.FormatData(fileName, typeof(Dictionary<int, T>), type);
-			
-			dataMap = obj as Dictionary<int, T>;
+            dataMap = GameDataControler.Instance.FormatData(fileName, typeof(Dictionary<int, T>), type) as Dictionary<int, T>;
 		} 
 		
 #if UNITY_EDITOR || LOG_INFO_EX

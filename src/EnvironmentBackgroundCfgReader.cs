@@ -25,10 +25,9 @@ public class EnvironmentBackgroundCfgReader : CfgCollector
             cfg.pResPath = this.cfg.GetPath(index);
             // Only a usefog value of exactly 1 turns fog on. Text that is not a number throws.
             cfg.pUseFog = Convert.ToInt32(this.cfg.GetUseFog(index)) == 1 ? true : false;
-            string rgbstr = this.cfg.GetFogColor(index);
             // Fog colour is stored as "r*g*b" in 0-255. Each part is divided by 255 and alpha is
             // fixed at 1, so "255*128*0" becomes (1, 0.502, 0, 1). Fewer than three parts throws.
-            string[] rgbs = rgbstr.Split("*"[0]);
+            string[] rgbs = this.cfg.GetFogColor(index).Split("*"[0]);
             cfg.fogColor = new Color(Convert.ToSingle(rgbs[0]) / 255F, Convert.ToSingle(rgbs[1]) / 255F, Convert.ToSingle(rgbs[2]) / 255F, 1);
             mCfgList.Add(cfg);
         }

@@ -54,8 +54,7 @@ public class GameCommand
     {
         // Example: "ui/main.prefab" gives "ui/main". The name must contain a '.', or LastIndexOf
         // returns -1 and Substring throws.
-        var fileNameWithoutExtention = fileName.Substring(0, fileName.LastIndexOf('.'));
-        return fileNameWithoutExtention;
+        return fileName.Substring(0, fileName.LastIndexOf('.'));
     }
 
     /// <summary>
@@ -217,8 +216,7 @@ public class GameCommand
             {
                 if (items.Value.type == field.Name)
                 {
-                    var vObj = GameCommand.GetValue(items.Value.value, field.PropertyType);
-                    field.SetValue(target, vObj, null);
+                    field.SetValue(target, GameCommand.GetValue(items.Value.value, field.PropertyType), null);
                 }
             }
 

@@ -89,8 +89,7 @@ public class XMLUtil
     public static Dictionary<int, T> LoadXML<T>(string path, bool isLocal = false)
     {
         string text = FileUtils.LoadFile(path);
-        Dictionary<int, T> _dict = LoadXMLText<T>(text, isLocal);
-        return _dict;
+        return LoadXMLText<T>(text, isLocal);
     }
 
     /**公共设置字段*/

@@ -115,25 +115,25 @@ public class SystemConfig
         {
             // Android and iOS share persistentDataPath/GameRes, and the Windows and macOS editors
             // use the project root. Any other platform gets an empty base.
-            string texturePath = string.Empty;
+            string path = string.Empty;
             if (Application.platform == RuntimePlatform.Android)
             {
-                texturePath = SystemConfig.AndroidPath;
+                path = SystemConfig.AndroidPath;
             }
             else if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                texturePath = SystemConfig.IOSPath;
+                path = SystemConfig.IOSPath;
             }
             else if (Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.WindowsPlayer)
             {
-                texturePath = SystemConfig.PCPath;
+                path = SystemConfig.PCPath;
             }
             else if (Application.platform == RuntimePlatform.OSXEditor)
             {
-                texturePath = SystemConfig.PCPath;
+                path = SystemConfig.PCPath;
             }
 
-            return texturePath;
+            return path;
         }
     }
 }

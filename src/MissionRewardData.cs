@@ -104,8 +104,8 @@ public class RoadGroupData : IData
                 // prefabName keeps the raw text, id the parsed int; a non-numeric first field
                 // throws and stops the load.
                 tarChildStru.id = int.Parse(tarChildStru.prefabName);        
-                string[] tarMorpSplie = tarSecondSplit[1].Split('*');//位置
-                UnityEngine.Vector3 tarPos = new UnityEngine.Vector3(float.Parse(tarMorpSplie[0], CultureInfo.InvariantCulture), float.Parse(tarMorpSplie[1], CultureInfo.InvariantCulture), float.Parse(tarMorpSplie[2], CultureInfo.InvariantCulture));
+                string[] tarPosSplit = tarSecondSplit[1].Split('*');//位置
+                UnityEngine.Vector3 tarPos = new UnityEngine.Vector3(float.Parse(tarPosSplit[0], CultureInfo.InvariantCulture), float.Parse(tarPosSplit[1], CultureInfo.InvariantCulture), float.Parse(tarPosSplit[2], CultureInfo.InvariantCulture));
                 tarChildStru.pos = tarPos;
 
                 string[] tarRotateSplite = tarSecondSplit[2].Split('*');//旋转

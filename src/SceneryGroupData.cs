@@ -65,8 +65,8 @@ public class SceneryGroupData : IData
                 ItemContentStru tarChildStru = new ItemContentStru();
                 tarChildStru.prefabName = tarSecondSplit[0];//景物ID
                 tarChildStru.id = int.Parse(tarChildStru.prefabName);        
-                string[] tarMorpSplie = tarSecondSplit[1].Split('*');//位置
-                UnityEngine.Vector3 tarPos = new UnityEngine.Vector3(float.Parse(tarMorpSplie[0], CultureInfo.InvariantCulture), float.Parse(tarMorpSplie[1], CultureInfo.InvariantCulture), float.Parse(tarMorpSplie[2], CultureInfo.InvariantCulture));
+                string[] tarPosSplit = tarSecondSplit[1].Split('*');//位置
+                UnityEngine.Vector3 tarPos = new UnityEngine.Vector3(float.Parse(tarPosSplit[0], CultureInfo.InvariantCulture), float.Parse(tarPosSplit[1], CultureInfo.InvariantCulture), float.Parse(tarPosSplit[2], CultureInfo.InvariantCulture));
                 tarChildStru.pos = tarPos;
 
                 string[] tarRotateSplite = tarSecondSplit[2].Split('*');//旋转
